@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BuilderObjectsCategory : MonoBehaviour
+{
+	public MapObjectPrefab[] mapObjectPrefabs;
+	
+    public void Start()
+    {
+		BuilderObjects.instance.AddObjectArrayToObjectDictionary(mapObjectPrefabs);
+    }
+}

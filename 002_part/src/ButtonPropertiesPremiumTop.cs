@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ButtonPropertiesPremiumTop : ButtonProperties 
+{
+	public UILabel valueLabel = null;
+	public ButtonPlayerProfileObject buttonPlayerProfileObject = null;
+}

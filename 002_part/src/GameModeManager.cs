@@ -1,0 +1,17 @@
+using UnityEngine; 
+
+#region GameModeManager
+
+/// <summary>
+/// Start is empty, so this component adds no behaviour at runtime.
+/// </summary>
+public class GameModeManager : MonoBehaviour 
+{ 
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+}
+
+#endregion

@@ -1,0 +1,63 @@
+using UnityEngine;
+
+public class TriggerNear : MonoBehaviour {
+
+	private Transform			target;
+	[System.NonSerialized]
+	public	bool				isTriggered=false;
+	public	float				distanceToTrigger=3f;
+	private float				currentDistanceToSee=3f;
+	private	float				dist=999f;
+	public	float				updateFrequency			=	1;
+	private	float				_updateFrequency=1f;
+	private	float				lastTime						= -1;
+
+	private string 				methodToTrigger="TriggerNear";
+	
+	void Start () {
+		// updateFrequency counts checks per second: 2 gives a 0.5s interval, and 0 gives an
+		// infinite interval, so no check ever runs.
+		_updateFrequency=1/updateFrequency;
+		if(GameObject.FindWithTag("Player")!=null){
+			GameObject tmpTarget=GameObject.FindWithTag("Player");target=tmpTarget.transform;
+		}else if(GameObject.FindWithTag("TemporaryPlayer")!=null){
+			GameObject tmpTarget=GameObject.FindWithTag("TemporaryPlayer");target=tmpTarget.transform;
+		}
+
+	}
+
+	void Update () {
+
+	if(Time.time>lastTime+_updateFrequency){
+
+		currentDistanceToSee=distanceToTrigger;
+		// Prefers the current FPS player and falls back to the tagged target from Start, which is
+		// null if neither tag existed.
+		if(VehicleManager.currentFPSPlayer!=null){
+			dist=Vector3.Distance(VehicleManager.currentFPSPlayer.transform.position,transform.position);
+		}else{
+			dist=Vector3.Distance(target.transform.position,transform.position);
+
+		}
+		
+		
+		if(dist<currentDistanceToSee){
+		// The message fires only on entering range; the player must leave and come back to fire it
+		// again.
+		if(!isTriggered){
+			isTriggered=true;
+		
+		gameObject.SendMessage(methodToTrigger);
+		
+		}
+		}else{
+		if(isTriggered){
+		isTriggered=false;
+		}		
+		}
+		
+	lastTime=Time.time;
+	}
+	
+	}
+}
