@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// Registers door keys by the name of their key object and holds which key colours are owned.

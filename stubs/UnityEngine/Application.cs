@@ -1,0 +1,120 @@
+// Stand-in for UnityEngine.Application, Screen, SystemInfo, QualitySettings, RenderSettings, Shader,
+// Physics and Resources: plain holders of the values the scripts set and read. Quit ends the host's
+// run; Raycast hits nothing; Resources.Load reads from the game's Resources/ folder, else null.
+using System;
+using System.IO;
+
+namespace UnityEngine {
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+
+	public static class Application {
+		public static bool isQuitting { get; private set; }
+		public static int targetFrameRate = -1;
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		public static bool isEditor = false;
+		public static bool isWebPlayer = false;
+		public static string absoluteURL = "";
+		public static string srcValue = "";
+		public static string loadedLevelName = "";
+		public static void Quit() {
+			isQuitting = true;
+			Debug.Log("Application.Quit");
+		}
+		public static void ExternalEval(string script) { }
+		public static void ExternalCall(string functionName, params object[] args) { }
+		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
+	}
+
+	public static class Screen {
+		public static int width = 1024;
+		public static int height = 768;
+		public static float dpi = 96f;
+		public static bool fullScreen;
+		public static bool lockCursor;
+		public static int sleepTimeout;
+		public static void SetResolution(int passedWidth, int passedHeight, bool passedFullscreen) {
+			width = passedWidth;
+			height = passedHeight;
+			fullScreen = passedFullscreen;
+		}
+	}
+
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static class SystemInfo {
+		public static string deviceModel = "PC";
+		public static string graphicsDeviceVendor = "Host";
+		public static int processorCount = Environment.ProcessorCount;
+		public static int systemMemorySize = 4096;
+		public static int graphicsMemorySize = 512;
+	}
+
+	public static class QualitySettings {
+		static int level = 0;
+		public static readonly string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
+		public static int antiAliasing;
+		public static int masterTextureLimit;
+		public static int GetQualityLevel() { return level; }
+		public static void SetQualityLevel(int index) { level = Mathf.Clamp(index, 0, names.Length - 1); }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { SetQualityLevel(index); }
+	}
+
+	public static class RenderSettings {
+		public static Color ambientLight = Color.gray;
+		public static Color fogColor = Color.gray;
+		public static bool fog;
+		public static float fogDensity;
+	}
+
+	public class Shader : Object {
+		public static int globalMaximumLOD = int.MaxValue;
+		public int maximumLOD;
+		public static Shader Find(string passedName) { return new Shader { name = passedName }; }
+	}
+
+	public struct RaycastHit {
+		public Vector3 point;
+		public float distance;
+		public Collider collider;
+		public Transform transform { get { return collider != null ? collider.transform : null; } }
+	}
+	public struct Ray {
+		public Vector3 origin, direction;
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+	}
+	public struct LayerMask {
+		public int value;
+		public static implicit operator int(LayerMask mask) { return mask.value; }
+		public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
+		public static int NameToLayer(string layerName) { return 0; }
+	}
+
+	public static class Physics {
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+	}
+
+	public class AsyncOperation : YieldInstruction {
+		public bool isDone = true;
+		public float progress = 1f;
+	}
+
+	public static class Resources {
+		// the folder the game ships its resources in
+		public static string folder = "Resources";
+		public static Object Load(string path) {
+			string file = Path.Combine(folder, path + ".txt");
+			return File.Exists(file) ? new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) } : null;
+		}
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
+	}
+
+	public class TextAsset : Object {
+		public string text = "";
+	}
+}
