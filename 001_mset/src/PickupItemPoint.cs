@@ -61,7 +61,7 @@ public class PickupItemPoint : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		if(VehicleManager.currentVehicleType != VehicleManager.VehicleTypes.FPS) {
+		if(VehicleManager.currentVehicleType != VehicleManager.VehicleTypes.Soldier) {
 			return;
 		}
 		
@@ -112,15 +112,14 @@ public class PickupItemPoint : MonoBehaviour {
 			} else {
 				if(VehicleManager.currentFPSPlayer != null 
 					&& gameManager != null
-					&& GameManager.currentGameMode != GameManager.GameModeTypes.Editor
-					&& GameManager.currentGameMode != GameManager.GameModeTypes.Builder)
+					&& !GameManager.isEditorServer)
 				{
 					allowedToUpdateState = 1;
 				} else if(VehicleManager.currentFPSPlayer != null 
 					&& gameManager != null)
 				{
 					// Editor and Builder modes have no pickups, so the point removes itself.
-					if(GameManager.currentGameMode == GameManager.GameModeTypes.Editor || GameManager.currentGameMode == GameManager.GameModeTypes.Builder) {
+					if(GameManager.isEditorServer) {
 						Destroy(gameObject);
 					}
 				}

@@ -51,7 +51,7 @@ public class VehicleEntrancePoint : MonoBehaviour 	{
 				dist = Vector3.Distance(VehicleManager.currentFPSPlayer.transform.position, transform.position);
 			}
             // Check if the player is close enough to enter the vehicle.
-			if(VehicleManager.currentFPSPlayer != null && VehicleManager.currentVehicleType == VehicleManager.VehicleTypes.FPS && !vehicleInUse) {
+			if(VehicleManager.currentFPSPlayer != null && VehicleManager.currentVehicleType == VehicleManager.VehicleTypes.Soldier && !vehicleInUse) {
 				
 		        // The helicopter is requested once per entry into range. Leaving the 10-unit range
 		        // allows another request.

@@ -10,11 +10,13 @@ public class AmbLightQualityController : MonoBehaviour
 
   void Start ()
   {
+    QualityManager.UpdateLightQualityEvent += UpdateLightQuality;
     UpdateLightQuality (QualityManager.lightingQualitySelectedID);
   }
 
   void OnDestroy()
   {
+    QualityManager.UpdateLightQualityEvent -= UpdateLightQuality;
   }
 
   void UpdateLightQuality (int passedInt) 

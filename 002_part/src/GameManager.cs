@@ -799,7 +799,7 @@ public class GameManager : MonoBehaviour
 							BuilderManager.instance.currentMapProfile.mapIsPublic = m.GetBoolean(3);
 							BuilderManager.instance.currentMapProfile.mapBuilderVer = m.GetInt(4);
 						
-							if(MapWin.instance.currentSubContent == MapWin.DisplayScreenTypes.Main) {
+							if(MapWin.instance.currentSubContent == BuilderMapWinSubContent.Main) {
 								MapWin.instance.UpdateMainDisplay();
 							}
 						}
@@ -816,7 +816,7 @@ public class GameManager : MonoBehaviour
 							
 							BuilderManager.instance.currentMapIsNew = false;
 							
-							if(MapWin.instance.currentSubContent == MapWin.DisplayScreenTypes.Main) {
+							if(MapWin.instance.currentSubContent == BuilderMapWinSubContent.Main) {
 								MapWin.instance.UpdateMainDisplay();
 							}
 						}
@@ -1444,7 +1444,7 @@ public class GameManager : MonoBehaviour
 							//another players damage to something
 							if (GameObject.Find(m.GetString(1))) {
 								GameObject g = GameObject.Find(m.GetString(1));
-								g.SendMessage("NetworkApplyDamage", m.GetInt(2), SendMessageOptions.DontRequireReceiver);
+								g.SendMessage("NetworkApplyDamage", (float)m.GetInt(2), SendMessageOptions.DontRequireReceiver);
 							}
 							
 							//another players shooting graphics
@@ -1868,7 +1868,7 @@ public class GameManager : MonoBehaviour
 										}).OnComplete(() => {
 											players[playerIDx2].animationComponent.StopMoving();
 										}).SetEase(Ease.Linear);
-									} else if(players[playerIDx2].playerVehicleType == VehicleManager.VehicleTypes.CloseRangeHelicopter) {
+									} else if(players[playerIDx2].playerVehicleType == VehicleManager.VehicleTypes.Helicopter) {
 										DOTween.Kill(players[playerIDx2].playerRigidbody);
 										players[playerIDx2].playerRigidbody.DORotate(new Vector3(0.0f,m.GetFloat(5),players[playerIDx2].playerGameObject.transform.eulerAngles.z), players[playerIDx2].time);
 										players[playerIDx2].playerRigidbody.DOMove(new Vector3(m.GetFloat(1), m.GetFloat(2)-playerPrefabYOffsetToSubtract, m.GetFloat(3)), players[playerIDx2].time).OnStart(() => {
@@ -1975,7 +1975,7 @@ public class GameManager : MonoBehaviour
 							players[playerIDx8].playerNetworkVehicleManager.SetNetworkVehicleType(1);
 							//helicopters will be 2 or 3
 							//so if a helicopter is still in use force new vehicle type to the one used to move players
-							if (players[playerIDx8].playerVehicleType >= VehicleManager.VehicleTypes.CloseRangeHelicopter) {
+							if (players[playerIDx8].playerVehicleType >= VehicleManager.VehicleTypes.Helicopter) {
 								players[playerIDx8].playerVehicleType = VehicleManager.VehicleTypes.Soldier;
 							}
 						}
@@ -2965,7 +2965,7 @@ public class GameManager : MonoBehaviour
 			SetPlayersTeamTags(playerID);
 			
 			//Update other players vehicles
-			players[playerID].playerNetworkVehicleManager.SetNetworkVehicleType(players[playerID].playerVehicleType);
+			players[playerID].playerNetworkVehicleManager.SetNetworkVehicleType((int)players[playerID].playerVehicleType);
 			
 			ChangeCharacterColor(playerID, passedColor);
 		}

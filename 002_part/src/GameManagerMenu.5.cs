@@ -169,7 +169,7 @@ public partial class GameManagerMenu : MonoBehaviour
 
 
                         //Is Server Full -----------------------------
-                        if ((realPlayerCount >= maxPlayers || details.OnlineUsers == 45) && gameManager.currentBuildTarget != BuildTarget.WebPlayerStreamed)
+                        if ((realPlayerCount >= maxPlayers || details.OnlineUsers == 45) && gameManager.currentBuildTarget != GameManager.BuildTargetTypes.WebPlayerOther)
                         {
                             GUILayout.BeginVertical();
                             GUILayout.Space(4);
@@ -511,7 +511,7 @@ public partial class GameManagerMenu : MonoBehaviour
 
 
                         //Is Server Full -----------------------------
-                        if (details.OnlineUsers >= maxPlayers && gameManager.currentBuildTarget != BuildTarget.WebPlayerStreamed)
+                        if (details.OnlineUsers >= maxPlayers && gameManager.currentBuildTarget != GameManager.BuildTargetTypes.WebPlayerOther)
                         {
                             GUILayout.Label("Full Game", GUILayout.Width(70));
                         }

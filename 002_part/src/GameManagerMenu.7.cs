@@ -604,11 +604,11 @@ public partial class GameManagerMenu : MonoBehaviour
 			// without a clan from all matching each other.
 			if (GameManager.yourPlayerID == current.playerID)
 			{
-				GUI.contentColor = this.ColorsCustom.greenBright;
+				GUI.contentColor = ColorsCustom.greenBright;
 			}
 			else if (GameManager.yourClanID == current.playerClanID && GameManager.yourClanID != string.Empty)
 			{
-				GUI.contentColor = this.ColorsCustom.orangeBright;
+				GUI.contentColor = ColorsCustom.orangeBright;
 			}
 			GUILayout.BeginVertical(new GUILayoutOption[0]);
 			GUILayout.Space(4f);

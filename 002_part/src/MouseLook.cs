@@ -70,7 +70,7 @@ public class MouseLook : MonoBehaviour {
 		// The component starts disabled, so Update does nothing until another script enables it.
 		this.enabled = false;
 		
-		if(playerControllerType == GameManager.ControllerTypes.Desktop)
+		if(playerControllerType == GameManager.ControllerTypes.Mouse)
 			mouseLocked = true;
 		
 		// Make the rigid body not change rotation

@@ -133,7 +133,7 @@ public int playerStateShooting;
 /// </summary>
 public bool playerDead = true;
 
-public int playerVehicleType = 1;
+public VehicleManager.VehicleTypes playerVehicleType = VehicleManager.VehicleTypes.Soldier;
 
 public long currentCharacter = 10L;
 

@@ -22,6 +22,7 @@ public class VehicleManager : MonoBehaviour {
 		}
 	}
 	public enum VehicleTypes {None, Soldier, Helicopter, EditorCamera, EditorBlank};
+	public const int vehicleTypeNone = (int)VehicleTypes.None, vehicleTypeSoldier = (int)VehicleTypes.Soldier, vehicleTypeHelicopter = (int)VehicleTypes.Helicopter;
 	public static VehicleTypes currentVehicleType = VehicleTypes.None;
 	
 	public static GameObject currentFPSPlayer = null;

@@ -20,6 +20,11 @@ namespace UnityEngine {
 			isQuitting = true;
 			Debug.Log("Application.Quit");
 		}
+		// the scenes ship with the game here: the load is done on the next frame
+		public static AsyncOperation LoadLevelAsync(string levelName) {
+			loadedLevelName = levelName;
+			return Engine.LoadLevel();
+		}
 		public static void ExternalEval(string script) { }
 		public static void ExternalCall(string functionName, params object[] args) { }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
@@ -97,6 +102,10 @@ namespace UnityEngine {
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+	}
+
+	public static class StaticBatchingUtility {
+		public static void Combine(GameObject[] gameObjects, GameObject staticBatchRoot) { }
 	}
 
 	public class AsyncOperation : YieldInstruction {

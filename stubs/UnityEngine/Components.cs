@@ -16,6 +16,7 @@ namespace UnityEngine {
 		public Color color = Color.white;
 		public Shader shader;
 		public Texture mainTexture;
+		public Vector2 mainTextureOffset;
 		public Material() { }
 		public Material(Material source) { name = source.name; color = source.color; shader = source.shader; mainTexture = source.mainTexture; }
 		public Material(Shader shader) { this.shader = shader; }
@@ -91,6 +92,23 @@ namespace UnityEngine {
 			}
 		}
 		public static Camera mainCamera { get { return main; } }
+
+		// a perspective projection from the camera's transform, field of view and the screen's aspect
+		float Tangent { get { return Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); } }
+		float Aspect { get { return (float)Screen.width / Screen.height; } }
+		public Vector3 WorldToViewportPoint(Vector3 position) {
+			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			if (local.z == 0f) return new Vector3(0.5f, 0.5f, 0f);
+			return new Vector3(0.5f + local.x / (local.z * Tangent * Aspect) * 0.5f, 0.5f + local.y / (local.z * Tangent) * 0.5f, local.z);
+		}
+		public Vector3 ViewportToWorldPoint(Vector3 position) {
+			Vector3 local = new Vector3((position.x - 0.5f) * 2f * position.z * Tangent * Aspect, (position.y - 0.5f) * 2f * position.z * Tangent, position.z);
+			return transform.position + transform.rotation * local;
+		}
+		public Ray ScreenPointToRay(Vector3 position) {
+			Vector3 far = ViewportToWorldPoint(new Vector3(position.x / Screen.width, position.y / Screen.height, 1f));
+			return new Ray(transform.position, (far - transform.position).normalized);
+		}
 	}
 
 	public class AudioListener : Behaviour {
@@ -112,7 +130,7 @@ namespace UnityEngine {
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 	public class Rigidbody : Component {
 		public Vector3 velocity, angularVelocity;
-		public bool isKinematic, useGravity = true, detectCollisions = true;
+		public bool isKinematic, useGravity = true, detectCollisions = true, freezeRotation;
 		public float mass = 1f, drag, angularDrag;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
@@ -181,6 +199,7 @@ namespace UnityEngine {
 		public float detailObjectDensity = 1f;
 		public float treeDistance = 2000f;
 		public float treeBillboardDistance = 50f;
+		public int treeMaximumFullLODCount = 50;
 		public bool castShadows = true;
 		public float SampleHeight(Vector3 worldPosition) { return 0f; }
 	}

@@ -32,6 +32,7 @@ namespace UnityEngine {
 			destroyQueue.Clear();
 			coroutines.Clear();
 			invokes.Clear();
+			levelLoads.Clear();
 			Time.Reset();
 		}
 
@@ -41,6 +42,7 @@ namespace UnityEngine {
 		// --- one frame ---
 		public static void RunFrame() {
 			Time.Advance();
+			FinishLevelLoads();
 			MonoBehaviour[] live = LiveBehaviours();
 			foreach (MonoBehaviour b in live) if (!started.Contains(b) && Live(b)) { started.Add(b); StartRoutine(b, Call(b, "Start", null, false)); }
 			foreach (MonoBehaviour b in live) if (Live(b)) Call(b, "FixedUpdate", null, false);
@@ -53,6 +55,23 @@ namespace UnityEngine {
 			GUI.EndPass();
 			Input.EndFrame();
 			RunDestroys();
+		}
+
+		// --- level loads: done on the next frame, then OnLevelWasLoaded reaches every script ---
+		static readonly List<AsyncOperation> levelLoads = new List<AsyncOperation>();
+		internal static AsyncOperation LoadLevel() {
+			AsyncOperation operation = new AsyncOperation { isDone = false, progress = 0f };
+			levelLoads.Add(operation);
+			return operation;
+		}
+		static void FinishLevelLoads() {
+			if (levelLoads.Count == 0) return;
+			foreach (AsyncOperation operation in levelLoads) {
+				operation.isDone = true;
+				operation.progress = 1f;
+			}
+			levelLoads.Clear();
+			foreach (MonoBehaviour b in LiveBehaviours()) Call(b, "OnLevelWasLoaded", 1, true);
 		}
 
 		static MonoBehaviour[] LiveBehaviours() {

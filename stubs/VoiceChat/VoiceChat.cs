@@ -9,7 +9,9 @@ public class VoiceChatPacket {
 	public VoiceChatCompression Compression;
 	public int Length;
 	public byte[] Data;
-	public int NetworkId;
+	public string NetworkId;
+	public int SampleSize;
+	public int Frequency;
 	public ulong PacketId;
 }
 

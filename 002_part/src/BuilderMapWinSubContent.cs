@@ -1,0 +1,3 @@
+public enum BuilderMapWinSubContent {
+	Main, Load, SaveAs
+}

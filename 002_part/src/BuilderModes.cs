@@ -1,0 +1,3 @@
+public enum BuilderModes {
+	None, Add, Edit, List, Map
+}

@@ -1,0 +1,3 @@
+public enum IAPTargetTypes {
+	FooAmazonPremium, FooGoogleFree, FooGooglePremium, SooAmazonPremium, SooGoogleFree, SooGooglePremium, ZooAmazonPremium, ZooGoogleFree, ZooGooglePremium, ZooGooglePro
+}

@@ -1,0 +1,3 @@
+public enum MenuCategoryTypes {
+	None, Play, Customize, SocialSubMenu, Exit, Login
+}

@@ -1,0 +1,3 @@
+public enum PrefabCategories {
+	Architecture, GameLogic, Storage, Terrains, Decorations
+}

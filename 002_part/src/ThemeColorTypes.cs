@@ -1,0 +1,3 @@
+public enum ThemeColorTypes {
+	Sidewalk, Concrete, Stairs, Windows
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the vertex-coloured prefabs that HouseCustomizer extends.
+/// </summary>
+public class VertexColoring : MonoBehaviour {
+}
