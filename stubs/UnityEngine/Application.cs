@@ -114,8 +114,8 @@ namespace UnityEngine {
 	}
 
 	public static class Resources {
-		// the folder the game ships its resources in
-		public static string folder = "Resources";
+		// the folder the game ships its resources in, copied beside the program
+		public static string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static Object Load(string path) {
 			string file = Path.Combine(folder, path + ".txt");
 			return File.Exists(file) ? new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) } : null;

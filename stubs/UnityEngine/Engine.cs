@@ -36,8 +36,14 @@ namespace UnityEngine {
 			Time.Reset();
 		}
 
+		// a prefab is an asset: out of the scene, its scripts asleep, until it is instantiated
+		public static void MakeAsset(GameObject go) {
+			go.isAsset = true;
+			objects.Remove(go);
+		}
+
 		public static IEnumerable<GameObject> Roots() { return objects.Where(go => !go.destroyed && go.transform.parent == null).ToArray(); }
-		public static IEnumerable<GameObject> AllObjects() { return objects.Where(go => !go.destroyed).ToArray(); }
+		public static IEnumerable<GameObject> AllObjects() { return objects.Where(go => !go.destroyed && !go.transform.root.gameObject.isAsset).ToArray(); }
 
 		// --- one frame ---
 		public static void RunFrame() {
@@ -291,7 +297,7 @@ namespace UnityEngine {
 		static void CopyFields(object source, object target, Dictionary<Object, Object> map) {
 			for (Type t = source.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(Instance | BindingFlags.DeclaredOnly)) {
-					if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
 					f.SetValue(target, CopyValue(f.GetValue(source), map));
 				}
 			}
@@ -310,7 +316,7 @@ namespace UnityEngine {
 				foreach (object item in list) copy.Add(CopyValue(item, map));
 				return copy;
 			}
-			if (value.GetType().IsClass && value.GetType().IsSerializable && value.GetType().GetConstructor(Type.EmptyTypes) != null) {
+			if (value.GetType().IsClass && value.GetType().IsDefined(typeof(SerializableAttribute), false) && value.GetType().GetConstructor(Type.EmptyTypes) != null) {
 				object copy = Activator.CreateInstance(value.GetType());
 				CopyFields(value, copy, map);
 				return copy;

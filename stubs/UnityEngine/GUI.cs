@@ -76,7 +76,7 @@ namespace UnityEngine {
 			// "TEXT#2" is the second control with that text
 			int hash = text.LastIndexOf('#');
 			pendingClickSkip = 0;
-			if (hash > 0 && int.TryParse(text.Substring(hash + 1), out int n) && n > 0) {
+			if (hash >= 0 && int.TryParse(text.Substring(hash + 1), out int n) && n > 0) {
 				pendingClickSkip = n - 1;
 				text = text.Substring(0, hash);
 			}

@@ -8,6 +8,7 @@ namespace UnityEngine {
 	public sealed class GameObject : Object {
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeFlag = true;
+		internal bool isAsset;
 		public string tag = "Untagged";
 		public int layer;
 		public bool isStatic;
@@ -28,7 +29,7 @@ namespace UnityEngine {
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeFlag; } }
 		public bool activeInHierarchy {
-			get { return activeFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return activeFlag && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActive(bool value) {

@@ -1,0 +1,111 @@
+// The start's scene: what Unity would load from the scene file. The managers the game finds by
+// instance, name or tag, each on a GameObject named after it; their inspector references filled
+// with blank placeholders; the few prefabs the jobs instantiate. No art: everything is blank.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Scene {
+	// the managers, in the order they wake
+	static readonly Type[] managers = {
+		typeof(GameManager), typeof(GameManagerMenu), typeof(QualityManager), typeof(VideoManager), typeof(MapManager),
+		typeof(UIColorManager), typeof(ThemeColorManager), typeof(LocalizationManager),
+		typeof(MenuManager), typeof(MenuTargets), typeof(LoginManager), typeof(PlayManager), typeof(HUDManager),
+		typeof(CrossHairManager), typeof(ExitManager), typeof(CustomizeManager), typeof(StoreManager),
+		typeof(CharacterObjects), typeof(CharacterCustomizer), typeof(CharacterList),
+		typeof(PremiumCurrencyObjects), typeof(PremiumCurrencyManager), typeof(PremiumCurrencyTopProfiles), typeof(PremiumCurrencyTopList),
+		typeof(ScoreboardProfiles), typeof(ScoreboardManager), typeof(ScoreboardListAlly), typeof(ScoreboardListEnemy),
+		typeof(AssetBundleSceneLoader), typeof(GlobalPlayerHealth), typeof(VehicleManager), typeof(NPCPrefabs), typeof(BuilderObjects),
+		typeof(GameSoundManager), typeof(UnibillManager), typeof(CBShortCuts)
+	};
+	// where a manager's object sits in another's panel, as the scene nests them
+	static readonly Dictionary<Type, string> parents = new Dictionary<Type, string> {
+		{ typeof(LoginManager), "MenuManager/menuParent/loginContent" }
+	};
+
+	public static void Build() {
+		Engine.Reset();
+		PlayerIOClient.GameServer.Reset();
+		PlayerPrefs.Reload();
+		List<GameObject> roots = new List<GameObject>();
+		foreach (Type type in managers) {
+			GameObject go = new GameObject(type.Name);
+			go.SetActive(false);
+			go.AddComponent(type);
+			roots.Add(go);
+		}
+		foreach (GameObject go in roots.ToArray()) Fill(go.GetComponents<Component>().First(c => !(c is Transform)));
+		// the menu's panels sit in its parent panel, the popup over them
+		Transform menuParent = roots.First(r => r.name == "MenuManager").transform.Find("menuParent");
+		foreach (Transform panel in menuParent.parent)
+			if (panel != menuParent && !panel.name.StartsWith("popUp")) panel.parent = menuParent;
+		foreach (KeyValuePair<Type, string> nesting in parents) {
+			GameObject child = roots.First(r => r.name == nesting.Key.Name);
+			string[] path = nesting.Value.Split(new[] { '/' }, 2);
+			child.transform.parent = roots.First(r => r.name == path[0]).transform.Find(path[1]);
+			roots.Remove(child);
+			child.SetActive(true);
+		}
+		foreach (GameObject go in roots) go.SetActive(true);
+	}
+
+	// Unity's serialized defaults: a blank placeholder for each unset reference, empty arrays and lists
+	static void Fill(Component component) {
+		for (Type t = component.GetType(); t != null && t.Assembly == typeof(GameManager).Assembly; t = t.BaseType) {
+			foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)) {
+				if (field.IsInitOnly || field.IsDefined(typeof(NonSerializedAttribute))) continue;
+				object value = field.GetValue(component);
+				if (value is UnityEngine.Object unityObject ? unityObject != null : value != null) continue;
+				object placeholder = Placeholder(field.FieldType, field.Name, component.gameObject);
+				if (placeholder != null) field.SetValue(component, placeholder);
+			}
+		}
+	}
+
+	static object Placeholder(Type type, string name, GameObject owner) {
+		if (type == typeof(GameObject)) {
+			if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) return Prefab(name);
+			GameObject child = Child(owner, name).gameObject;
+			if (name.EndsWith("Camera")) child.AddComponent<Camera>();
+			return child;
+		}
+		if (typeof(Component).IsAssignableFrom(type)) {
+			// a reference to another of the game's scripts is to the scene's one, else to a part of this one
+			bool gameScript = type.Assembly == typeof(GameManager).Assembly;
+			Component found = gameScript ? Engine.AllObjects().Select(go => go.GetComponent(type)).FirstOrDefault(c => c != null) : null;
+			if (found != null) return found;
+			Transform child = Child(owner, name);
+			if (gameScript) {
+				Component part = child.gameObject.AddComponent(type);
+				Fill(part);
+				return part;
+			}
+			return type == typeof(Transform) ? child : child.gameObject.AddComponent(type);
+		}
+		if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D { name = name };
+		if (type == typeof(Material)) return new Material { name = name };
+		if (type == typeof(AudioClip)) return new AudioClip { name = name };
+		if (type == typeof(GUISkin)) return new GUISkin { name = name };
+		if (type == typeof(string)) return string.Empty;
+		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+		if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+		if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(type);
+		return null;
+	}
+
+	static Transform Child(GameObject owner, string name) {
+		GameObject child = new GameObject(name);
+		child.transform.parent = owner.transform;
+		return child.transform;
+	}
+
+	// a prefab is an asset: out of the scene until it is instantiated
+	public static GameObject Prefab(string name, params Type[] types) {
+		GameObject prefab = new GameObject(name, types);
+		Engine.MakeAsset(prefab);
+		return prefab;
+	}
+}
