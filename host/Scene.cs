@@ -18,8 +18,17 @@ public static class Scene {
 		typeof(CharacterObjects), typeof(CharacterCustomizer), typeof(CharacterList),
 		typeof(PremiumCurrencyObjects), typeof(PremiumCurrencyManager), typeof(PremiumCurrencyTopProfiles), typeof(PremiumCurrencyTopList),
 		typeof(ScoreboardProfiles), typeof(ScoreboardManager), typeof(ScoreboardListAlly), typeof(ScoreboardListEnemy),
-		typeof(AssetBundleSceneLoader), typeof(GlobalPlayerHealth), typeof(VehicleManager), typeof(NPCPrefabs), typeof(BuilderObjects),
+		typeof(AssetBundleSceneLoader), typeof(ScenePackageManager), typeof(GlobalPlayerHealth), typeof(VehicleManager), typeof(NPCPrefabs), typeof(BuilderObjects),
 		typeof(GameSoundManager), typeof(UnibillManager), typeof(CBShortCuts)
+	};
+	// the button each list makes its rows from
+	static readonly Dictionary<Type, Type[]> listButtons = new Dictionary<Type, Type[]> {
+		{ typeof(CharacterList), new[] { typeof(ButtonProperties), typeof(ButtonCharacterObject) } },
+		{ typeof(ScoreboardListAlly), new[] { typeof(ButtonPropertiesScoreboard) } },
+		{ typeof(ScoreboardListEnemy), new[] { typeof(ButtonPropertiesScoreboard) } },
+		{ typeof(PremiumCurrencyTopList), new[] { typeof(ButtonPropertiesPremiumTop) } },
+		{ typeof(BuilderAddWin), new[] { typeof(ButtonProperties), typeof(ButtonAddObject) } },
+		{ typeof(BuilderListWin), new[] { typeof(ButtonProperties), typeof(ButtonListObject) } }
 	};
 	// where a manager's object sits in another's panel, as the scene nests them
 	static readonly Dictionary<Type, string> parents = new Dictionary<Type, string> {
@@ -38,6 +47,15 @@ public static class Scene {
 			roots.Add(go);
 		}
 		foreach (GameObject go in roots.ToArray()) Fill(go.GetComponents<Component>().First(c => !(c is Transform)));
+		foreach (ListBase list in roots.SelectMany(r => r.GetComponentsInChildren<ListBase>(true))) list.buttonPrefab = Button(list.GetType().Name + "Button", listButtons[list.GetType()]);
+		// the character catalogue: the default model, 10, is the remote soldier
+		roots.First(r => r.name == "CharacterObjects").GetComponent<CharacterObjects>().characterObjectPrefabs = new[] {
+			new CharacterObjectPrefab { characterID = CharacterObjects.defaultCharacterID, displayName = "Soldier", prefabObject = Soldier(), isOwned = true }
+		};
+		// the soldier is the player the code finds by tag, carrying the weapon manager
+		GameObject soldier = roots.First(r => r.name == "VehicleManager").transform.Find("soldierFPSPlayer").gameObject;
+		soldier.tag = "Player";
+		Child(soldier, "WeaponManager").gameObject.tag = "WeaponManager";
 		// the menu's panels sit in its parent panel, the popup over them
 		Transform menuParent = roots.First(r => r.name == "MenuManager").transform.Find("menuParent");
 		foreach (Transform panel in menuParent.parent)
@@ -69,27 +87,37 @@ public static class Scene {
 		if (type == typeof(GameObject)) {
 			if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) return Prefab(name);
 			GameObject child = Child(owner, name).gameObject;
-			if (name.EndsWith("Camera")) child.AddComponent<Camera>();
+			if (name.EndsWith("Camera")) {
+				child.AddComponent<Camera>();
+				child.AddComponent<AudioListener>();
+			}
 			return child;
 		}
 		if (typeof(Component).IsAssignableFrom(type)) {
 			// a reference to another of the game's scripts is to the scene's one, else to a part of this one
 			bool gameScript = type.Assembly == typeof(GameManager).Assembly;
-			Component found = gameScript ? Engine.AllObjects().Select(go => go.GetComponent(type)).FirstOrDefault(c => c != null) : null;
+			Component found = gameScript ? owner.transform.root.GetComponentsInChildren<Component>(true).Concat(Engine.AllObjects().SelectMany(go => go.GetComponents<Component>())).FirstOrDefault(type.IsInstanceOfType) : null;
 			if (found != null) return found;
 			Transform child = Child(owner, name);
+			if (type == typeof(SkinnedMeshRenderer)) child.gameObject.AddComponent<SkinnedMeshRenderer>().sharedMesh = new Mesh { name = name };
 			if (gameScript) {
 				Component part = child.gameObject.AddComponent(type);
 				Fill(part);
 				return part;
 			}
-			return type == typeof(Transform) ? child : child.gameObject.AddComponent(type);
+			return type == typeof(Transform) ? child : child.GetComponent(type) ?? child.gameObject.AddComponent(type);
 		}
 		if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D { name = name };
 		if (type == typeof(Material)) return new Material { name = name };
 		if (type == typeof(AudioClip)) return new AudioClip { name = name };
 		if (type == typeof(GUISkin)) return new GUISkin { name = name };
 		if (type == typeof(string)) return string.Empty;
+		// a list of widgets has a few, a list of anything else starts empty
+		if (type.IsArray && typeof(Component).IsAssignableFrom(type.GetElementType()) && type.GetElementType().Assembly != typeof(GameManager).Assembly) {
+			Array parts = Array.CreateInstance(type.GetElementType(), 3);
+			for (int i = 0; i < parts.Length; i++) parts.SetValue(Placeholder(type.GetElementType(), name + i, owner), i);
+			return parts;
+		}
 		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
 		if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
 		if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(type);
@@ -102,10 +130,31 @@ public static class Scene {
 		return child.transform;
 	}
 
+	// a remote player: the model with its animation, sounds, name tag, team icon and vehicles
+	static GameObject Soldier() {
+		GameObject soldier = Prefab("Soldier", typeof(Rigidbody), typeof(AnimationC), typeof(NetworkPlayerSounds));
+		foreach (string tagName in new[] { "NameTag", "TeamIcon" }) Child(soldier, tagName).gameObject.AddComponent<TextMesh>().gameObject.AddComponent<MeshRenderer>().gameObject.AddComponent<NetworkNameTagController>();
+		NetworkVehicleManager vehicles = Child(soldier, "NetworkVehicleManager").gameObject.AddComponent<NetworkVehicleManager>();
+		vehicles.helicopterObject = Child(vehicles.gameObject, "helicopterObject").gameObject;
+		vehicles.helicopterObject.AddComponent<MeshRenderer>();
+		vehicles.helicopterObject.AddComponent<AudioSource>();
+		vehicles.helicopterCollider = Child(vehicles.gameObject, "helicopterCollider").gameObject;
+		vehicles.helicopterCollider.AddComponent<BoxCollider>();
+		foreach (MonoBehaviour script in soldier.GetComponentsInChildren<MonoBehaviour>(true)) Fill(script);
+		return soldier;
+	}
+
+	static GameObject Button(string name, Type[] types) {
+		GameObject button = Prefab(name, types);
+		foreach (MonoBehaviour script in button.GetComponents<MonoBehaviour>()) Fill(script);
+		return button;
+	}
+
 	// a prefab is an asset: out of the scene until it is instantiated
 	public static GameObject Prefab(string name, params Type[] types) {
-		GameObject prefab = new GameObject(name, types);
+		GameObject prefab = new GameObject(name);
 		Engine.MakeAsset(prefab);
+		foreach (Type type in types) prefab.AddComponent(type);
 		return prefab;
 	}
 }
