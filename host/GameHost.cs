@@ -15,8 +15,8 @@ public class GameHost {
 
 	public GameHost(Action<string> passedOutput) {
 		output = passedOutput;
-		Debug.logged = passedOutput;
 		Scene.Build();
+		Debug.logged = passedOutput;
 	}
 
 	// one command line; false once the run is over

@@ -36,9 +36,7 @@ public static class Scene {
 	};
 
 	public static void Build() {
-		Engine.Reset();
-		PlayerIOClient.GameServer.Reset();
-		PlayerPrefs.Reload();
+		FreshStatics();
 		List<GameObject> roots = new List<GameObject>();
 		foreach (Type type in managers) {
 			GameObject go = new GameObject(type.Name);
@@ -56,6 +54,9 @@ public static class Scene {
 		GameObject soldier = roots.First(r => r.name == "VehicleManager").transform.Find("soldierFPSPlayer").gameObject;
 		soldier.tag = "Player";
 		Child(soldier, "WeaponManager").gameObject.tag = "WeaponManager";
+		// what shows only when the code opens it starts hidden
+		roots.First(r => r.name == "ExitManager").GetComponent<ExitManager>().optionalForceClose.SetActive(false);
+		roots.First(r => r.name == "MenuManager").GetComponent<MenuManager>().popUpUI.SetActive(false);
 		// the menu's panels sit in its parent panel, the popup over them
 		Transform menuParent = roots.First(r => r.name == "MenuManager").transform.Find("menuParent");
 		foreach (Transform panel in menuParent.parent)
@@ -68,6 +69,30 @@ public static class Scene {
 			child.SetActive(true);
 		}
 		foreach (GameObject go in roots) go.SetActive(true);
+	}
+
+	// A start is a new program: every static of the game and the stand-ins as it was at the first
+	// start, collections copied, the fixed ones emptied
+	static Dictionary<FieldInfo, object> firstStatics;
+	static void FreshStatics() {
+		if (firstStatics == null)
+			firstStatics = new[] { typeof(GameManager).Assembly, typeof(Engine).Assembly }.SelectMany(a => a.GetTypes()).Where(t => !t.ContainsGenericParameters)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)).Where(f => !f.IsLiteral)
+				.ToDictionary(f => f, f => Copy(f.GetValue(null)));
+		foreach (KeyValuePair<FieldInfo, object> first in firstStatics) {
+			if (!first.Key.IsInitOnly) first.Key.SetValue(null, Copy(first.Value));
+			else if (first.Key.GetValue(null) is ICollection) first.Key.FieldType.GetMethod("Clear", Type.EmptyTypes)?.Invoke(first.Key.GetValue(null), null);
+		}
+	}
+	static object Copy(object value) {
+		if (value is Array array) return array.Clone();
+		if (value is ICollection && value.GetType().IsGenericType) {
+			Type type = value.GetType();
+			ConstructorInfo copy = type.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsAssignableFrom(type) && c.GetParameters()[0].ParameterType.Name.StartsWith("IDictionary"))
+				?? type.GetConstructors().First(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsAssignableFrom(type) && c.GetParameters()[0].ParameterType.Name.StartsWith("IEnumerable"));
+			return copy.Invoke(new[] { value });
+		}
+		return value;
 	}
 
 	// Unity's serialized defaults: a blank placeholder for each unset reference, empty arrays and lists

@@ -21,6 +21,23 @@ public class HostRun {
 		host = new GameHost(output.Add);
 	}
 
+	// a game room that the server lists, with what the code reads of its data
+	public const string Room = "room ServerV1009 {0} MapName=Docks GameMode={1} MapID=17 MaxPlayers=16 ServerName={0} MapVersionNumber=111 CurrentPing=5 ServerCreator=simplebob BelongsToCreatorsClan=False BelongsToClanName=YES BelongsToClanTag=YES";
+
+	// logged in as a guest, joined to a listed game room and given your id
+	public static HostRun InGame() {
+		HostRun run = new HostRun();
+		run.Run(string.Format(Room, "r1", 2), "frames 2", "send LoginManager LoginAsGuest", "frames 5", "click Join", "frames 5",
+			"msg 0 AP s:Guest1 2 1 Alpha Delta s:simplebob false 0 0 s: s: s:", "frames 2");
+		return run;
+	}
+
+	public static HostRun Deployed() {
+		HostRun run = InGame();
+		run.Run("send PlayManager DeployNow", "frames 60", "sent");
+		return run;
+	}
+
 	// runs the commands; returns what they printed
 	public List<string> Run(params string[] commands) {
 		int start = output.Count;

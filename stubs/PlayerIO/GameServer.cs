@@ -33,17 +33,6 @@ namespace PlayerIOClient {
 		static MonoBehaviour dispatcher;
 		static Coroutine pump;
 
-		public static void Reset() {
-			users.Clear();
-			rooms.Clear();
-			tables.Clear();
-			indexes.Clear();
-			sent.Clear();
-			callbacks.Clear();
-			dispatcher = null;
-			pump = null;
-		}
-
 		// --- the host's side ---
 		public static Room AddRoom(string roomType, string id, Dictionary<string, string> data) {
 			Room room = rooms.FirstOrDefault(r => r.id == id && r.roomType == roomType);

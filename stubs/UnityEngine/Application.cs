@@ -8,7 +8,7 @@ namespace UnityEngine {
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
 
 	public static class Application {
-		public static bool isQuitting { get; private set; }
+		public static bool isQuitting { get; internal set; }
 		public static int targetFrameRate = -1;
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static bool isEditor = false;

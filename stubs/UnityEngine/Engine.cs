@@ -24,18 +24,6 @@ namespace UnityEngine {
 			public float time, repeatRate;
 		}
 
-		// Clears the scene and the engine's state, for a new run
-		public static void Reset() {
-			objects.Clear();
-			awoken.Clear();
-			started.Clear();
-			destroyQueue.Clear();
-			coroutines.Clear();
-			invokes.Clear();
-			levelLoads.Clear();
-			Time.Reset();
-		}
-
 		// a prefab is an asset: out of the scene, its scripts asleep, until it is instantiated
 		public static void MakeAsset(GameObject go) {
 			go.isAsset = true;

@@ -43,10 +43,6 @@ namespace UnityEngine {
 			time += frameStep;
 			frameCount++;
 		}
-		internal static void Reset() {
-			time = 0f;
-			frameCount = 0;
-		}
 	}
 
 	public static class Debug {

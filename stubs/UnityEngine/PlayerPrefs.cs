@@ -23,8 +23,6 @@ namespace UnityEngine {
 				return values;
 			}
 		}
-		// forgets what was read, so the file is read again (a new run)
-		public static void Reload() { values = null; }
 
 		public static void Save() { File.WriteAllLines(FilePath, Values.Select(v => v.Key + "\t" + v.Value)); }
 		static void Set(string key, string value) {
