@@ -38,6 +38,9 @@ public class HostRun {
 		return run;
 	}
 
+	// another player, bob, joins on team 2 at (0, 5, 6)
+	public const string Bob = "msg 0 BS s:simplebob 0 5 6 0 0 0 2 false 1 s: s: s: s:";
+
 	// runs the commands; returns what they printed
 	public List<string> Run(params string[] commands) {
 		int start = output.Count;

@@ -1849,7 +1849,7 @@ public class GameManager : MonoBehaviour
 									
 									if(players[playerIDx2].playerVehicleType == VehicleManager.VehicleTypes.Soldier) {
 										//Update client side animate
-										players[playerIDx2].animationComponent.SetShootingState(m.GetInt(1));
+										players[playerIDx2].animationComponent.SetShootingState(m.GetInt(7));
 										
 										// Any running tween is killed first so new and old move
 										// tweens don't compete on the same rigidbody.

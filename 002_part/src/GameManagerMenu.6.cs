@@ -313,6 +313,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 		
 		//Sort Scoreboard by Kills
 		team1PlayersList.Sort(SortByKills);
+		team2PlayersList.Sort(SortByKills);
 		
 		GUILayout.BeginHorizontal();
 		
@@ -420,6 +421,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 		
 		//Sort Scoreboard by Kills
 		team1PlayersList.Sort(SortByKills);
+		team2PlayersList.Sort(SortByKills);
 		
 		GUILayout.BeginHorizontal();
 		
@@ -559,6 +561,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 			
 			//Sort Scoreboard by Kills
 			team1PlayersList.Sort(SortByKills);
+			team2PlayersList.Sort(SortByKills);
 			
 			GUILayout.BeginHorizontal();
 			

@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class InGameTests {
+	[Fact]
+	public void YourLevelPingAndBalanceShowInTheHud() {
+		HostRun run = HostRun.InGame();
+		List<string> output = run.Run("msg 0 AO 100 3 7", "msg 0 AQ 50 20", "msg 0 J", "frames 2", "screen", "sent");
+
+		Assert.Equal(3, GameManager.yourLevel);
+		Assert.Contains("  HUDManager/accountInfo [label] Rank: 3 | Ping: 0", output);
+		Assert.Contains("  CustomizeManager/premiumBalanceLabel [label] YourCoins: 20", output);
+		Assert.Contains("sent ServerV1009 r1: J", output);
+	}
+
+	[Fact]
+	public void AnotherPlayerJoinsMovesShootsAndLeaves() {
+		HostRun run = HostRun.InGame();
+		run.Run(HostRun.Bob, "frames 2");
+		PlayerProfile bob = GameManager.players["simplebob"];
+		Assert.Equal("simplebob", bob.playerGameObject.name);
+		Assert.Equal("Team2", bob.playerGameObject.tag);
+		Assert.Equal("bob", bob.playerGameObject.transform.Find("NameTag").GetComponent<TextMesh>().text);
+
+		run.Run("frames 5", "msg 0 0 s:simplebob 10 5 6 0 90 0 1", "frames 10", "msg 0 0 s:simplebob 12 5 6 0 90 0 1", "frames 40");
+		Assert.Equal(1, bob.animationComponent.shootingState);
+		Assert.True(bob.playerTransform.position.x > 9f);
+
+		run.Run("msg 0 BR s:simplebob", "frames 2");
+		Assert.True(bob.playerGameObject == null);
+	}
+
+	[Fact]
+	public void ShootingPlayersFireBulletsFromThePool() {
+		HostRun run = HostRun.InGame();
+		run.Run(HostRun.Bob, "frames 2", "msg 0 2 s:simplebob 1", "frames 60");
+
+		Assert.Equal(1, GameManager.players["simplebob"].playerStateShooting);
+		Assert.Contains(Engine.AllObjects(), go => go.name.StartsWith("enemyBulletPrefab"));
+	}
+
+	[Fact]
+	public void YourMovesAndStateAreSentWhileDeployed() {
+		HostRun run = HostRun.Deployed();
+		VehicleManager.currentFPSPlayer.transform.position = new Vector3(3, 4, 5);
+		List<string> sent = run.Run("frames 5", "sent");
+
+		Assert.Contains("sent ServerV1009 r1: 0 3 4 5 0 0 0 0", sent);
+		Assert.DoesNotContain("sent ServerV1009 r1: 0 3 4 5 0 0 0 0", run.Run("frames 5", "sent"));
+	}
+
+	[Fact]
+	public void ChatGoesToTheServerAndIncomingLinesShowWithTheSender() {
+		HostRun run = HostRun.InGame();
+		List<string> output = run.Run("send MenuTargets ChatroomScreen", "frames 1", "type 0 hello", "frames 1", "click SEND MESSAGE", "frames 1", "sent",
+			HostRun.Bob, "msg 0 4 s:simplebob hi", "frames 2", "screen");
+
+		Assert.Contains("sent ServerV1009 r1: 4 hello", output);
+		Assert.Contains(output, line => line.Contains("chatTextLines") && line.EndsWith("Guest1: [-]hello"));
+		Assert.Contains(output, line => line.Contains("chatTextLines") && line.EndsWith("bob: [-]hi"));
+	}
+
+	[Fact]
+	public void DamageSetsYourHealthAndYourDeathReturnsToDeploy() {
+		HostRun run = HostRun.Deployed();
+		run.Run("msg 0 BB 60", "frames 2");
+		Assert.Equal(60, GlobalPlayerHealth.hitPoints);
+
+		run.Run(HostRun.Bob, "msg 0 BQ s:simplebob 1 0 0 0 s:Guest1 0 1 0 0 s: s:", "frames 2");
+		Assert.False(GameManager.instance.playerIsAlive);
+		Assert.Equal(GameManagerMenu.DisplayScreenTypes.Deploy, GameManagerMenu.thisInstance.displayScreenType);
+	}
+
+	[Fact]
+	public void AnotherPlayersDeathDropsADeadSplash() {
+		HostRun run = HostRun.Deployed();
+		run.Run(HostRun.Bob, "frames 2", "msg 0 BQ s:Guest1 1 0 0 0 s:simplebob 0 1 0 0 s: s:", "frames 2");
+
+		Assert.True(GameManager.instance.playerIsAlive);
+		Assert.Contains(Engine.AllObjects(), go => go.name == "killing object simplebob");
+		Assert.True(GameManager.players["simplebob"].playerTransform.position.y < -400f);
+	}
+
+	[Fact]
+	public void TheScoreboardsSplitTheTeamsAndSortEachByKills() {
+		HostRun run = HostRun.InGame();
+		run.Run(HostRun.Bob, "msg 0 BS s:simplecarl 0 5 6 0 0 0 2 false 1 s: s: s: s:", "frames 2");
+		GameManager.players["simplecarl"].kills = 5;
+		List<string> screen = run.Run("send MenuTargets FinalScoreboard", "frames 1", "screen");
+
+		Assert.Contains(ScoreboardProfiles.instance.enemyScoreboardProfilesByUserID.Keys, id => id == "simplebob");
+		Assert.Contains(ScoreboardProfiles.instance.allyScoreboardProfilesByUserID.Keys, id => id == "Guest1");
+		int carl = screen.FindIndex(line => line.Contains("carl"));
+		int bob = screen.FindIndex(line => line.Contains("| bob"));
+		Assert.True(carl >= 0 && carl < bob);
+	}
+
+	[Fact]
+	public void TheRoundEndsOnTheFinalScoreboardAndTheNextRoundReturnsToDeploy() {
+		HostRun run = HostRun.Deployed();
+		run.Run("msg 0 BT 2 Alpha Delta", "frames 2");
+		Assert.Equal(GameManagerMenu.DisplayScreenTypes.FinalScoreboard, GameManagerMenu.thisInstance.displayScreenType);
+		Assert.Equal(2, GameManager.instance.finalWinningTeam);
+
+		run.Run("click READY FOR NEXT ROUND", "frames 2");
+		Assert.False(GameManager.instance.showingFinalScoreboard);
+	}
+
+	[Fact]
+	public void ReachingTheGoalWinsAndGoesToDeploy() {
+		HostRun run = HostRun.Deployed();
+		GameObject goal = new GameObject("Goal");
+		goal.AddComponent<WinGame>();
+		goal.AddComponent<TriggerNear>();
+		run.Run("frames 30");
+		Assert.Equal(GameManagerMenu.DisplayScreenTypes.WinScreen, GameManagerMenu.thisInstance.displayScreenType);
+
+		run.Run("click GO TO DEPLOY", "frames 2");
+		Assert.Equal(GameManagerMenu.DisplayScreenTypes.Deploy, GameManagerMenu.thisInstance.displayScreenType);
+	}
+}
