@@ -124,7 +124,7 @@ public static class Scene {
 			Component found = gameScript ? owner.transform.root.GetComponentsInChildren<Component>(true).Concat(Engine.AllObjects().SelectMany(go => go.GetComponents<Component>())).FirstOrDefault(type.IsInstanceOfType) : null;
 			if (found != null) return found;
 			Transform child = Child(owner, name);
-			if (type == typeof(SkinnedMeshRenderer)) child.gameObject.AddComponent<SkinnedMeshRenderer>().sharedMesh = new Mesh { name = name };
+			if (type == typeof(SkinnedMeshRenderer)) child.gameObject.AddComponent<SkinnedMeshRenderer>().sharedMesh = new Mesh { name = name, vertices = new Vector3[3] };
 			if (gameScript) {
 				Component part = child.gameObject.AddComponent(type);
 				Fill(part);

@@ -121,3 +121,28 @@ public class InGameTests {
 		Assert.Equal(GameManagerMenu.DisplayScreenTypes.Deploy, GameManagerMenu.thisInstance.displayScreenType);
 	}
 }
+
+public class InGameHitsAndModelsTests {
+	[Fact]
+	public void HittingAnotherPlayerSendsTheHitAndShowsTheCrosshairHit() {
+		HostRun run = HostRun.Deployed();
+		List<string> sent = run.Run(HostRun.Bob, "frames 2", "send GameManager ApplyDamageToNetworkPlayer simplebob", "send GameManager ApplyDamageToNetworkPlayerHS simplebob", "sent");
+
+		Assert.Contains("sent ServerV1009 r1: V simplebob", sent);
+		Assert.Contains("sent ServerV1009 r1: W simplebob", sent);
+		Assert.True(CrossHairManager.instance.crossHairHit.activeSelf);
+	}
+
+	[Fact]
+	public void AnotherPlayersModelChangeRemakesAndColoursIt() {
+		HostRun run = HostRun.InGame();
+		run.Run(HostRun.Bob, "frames 2");
+		GameObject before = GameManager.players["simplebob"].playerGameObject;
+		run.Run("msg 0 CA s:simplebob l:10 FF0000", "frames 2");
+
+		PlayerProfile bob = GameManager.players["simplebob"];
+		Assert.True(before == null);
+		Assert.NotNull(bob.playerGameObject);
+		Assert.All(bob.playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh.colors32, c => Assert.Equal("RGBA(255, 0, 0, 255)", c.ToString()));
+	}
+}
