@@ -18,7 +18,7 @@ public static class Scene {
 		typeof(CharacterObjects), typeof(CharacterCustomizer), typeof(CharacterList),
 		typeof(PremiumCurrencyObjects), typeof(PremiumCurrencyManager), typeof(PremiumCurrencyTopProfiles), typeof(PremiumCurrencyTopList),
 		typeof(ScoreboardProfiles), typeof(ScoreboardManager), typeof(ScoreboardListAlly), typeof(ScoreboardListEnemy),
-		typeof(AssetBundleSceneLoader), typeof(ScenePackageManager), typeof(GlobalPlayerHealth), typeof(VehicleManager), typeof(NPCPrefabs), typeof(BuilderObjects),
+		typeof(AssetBundleSceneLoader), typeof(ScenePackageManager), typeof(GlobalPlayerHealth), typeof(VehicleManager), typeof(NPCPrefabs), typeof(ItemManager), typeof(KeyManager), typeof(BuilderObjects),
 		typeof(GameSoundManager), typeof(UnibillManager), typeof(CBShortCuts)
 	};
 	// the button each list makes its rows from
@@ -46,6 +46,10 @@ public static class Scene {
 		}
 		foreach (GameObject go in roots.ToArray()) Fill(go.GetComponents<Component>().First(c => !(c is Transform)));
 		foreach (ListBase list in roots.SelectMany(r => r.GetComponentsInChildren<ListBase>(true))) list.buttonPrefab = Button(list.GetType().Name + "Button", listButtons[list.GetType()]);
+		// the prefabs the world spawns: the zombie and the item props
+		roots.First(r => r.name == "NPCPrefabs").GetComponent<NPCPrefabs>().npcPrefabs = new[] { Zombie() };
+		roots.First(r => r.name == "ItemManager").GetComponent<ItemManager>().itemPrefabs = new[] { "ItemPainKillers", "ItemAntibiotics", "ItemMoney", "ItemWeaponUnknown", "ItemAxe" }.Select(Item).ToArray();
+		roots.Add(World(roots.First(r => r.name == "KeyManager").GetComponent<KeyManager>()));
 		// the character catalogue: the default model, 10, is the remote soldier
 		roots.First(r => r.name == "CharacterObjects").GetComponent<CharacterObjects>().characterObjectPrefabs = new[] {
 			new CharacterObjectPrefab { characterID = CharacterObjects.defaultCharacterID, displayName = "Soldier", prefabObject = Soldier(), isOwned = true }
@@ -167,6 +171,41 @@ public static class Scene {
 		vehicles.helicopterCollider.AddComponent<BoxCollider>();
 		foreach (MonoBehaviour script in soldier.GetComponentsInChildren<MonoBehaviour>(true)) Fill(script);
 		return soldier;
+	}
+
+	// the zombie moves inside its prefab, away from the spawn beside it
+	static GameObject Zombie() {
+		GameObject zombie = Prefab("NPCZombieBasic");
+		AIMelee ai = Child(zombie, "Zombie").gameObject.AddComponent<Rigidbody>().gameObject.AddComponent<AudioSource>().gameObject.AddComponent<AIMelee>();
+		ai.spawn = Child(zombie, "spawn");
+		ai.deadReplacement = Prefab("deadReplacement", typeof(Rigidbody));
+		Fill(ai);
+		ai.anim.AddComponent<Animation>();
+		ai.speed = 3f;
+		ai.rotationSpeed = 5f;
+		return zombie;
+	}
+
+	static GameObject Item(string name) {
+		GameObject item = Prefab(name, typeof(NameTagText));
+		Child(item, "NameTag").gameObject.AddComponent<TextMesh>();
+		return item;
+	}
+
+	// the map's world objects, placed as a map would place them around where the player starts
+	static GameObject World(KeyManager keys) {
+		GameObject world = new GameObject("World");
+		world.SetActive(false);
+		Child(world, "GUIBloodOnCamera");
+		Child(world, "ZombieSpawn").gameObject.AddComponent<NPCSpawnPoint>().transform.position = new Vector3(0, 0, 15);
+		Child(world, "ItemPoint").gameObject.AddComponent<PickupItemPoint>().transform.position = new Vector3(0, 0, 10);
+		VehicleEntrancePoint helicopter = Child(world, "HelicopterPoint").gameObject.AddComponent<VehicleEntrancePoint>();
+		helicopter.transform.position = new Vector3(-5, 0, 0);
+		Fill(helicopter);
+		Child(world, "Door1").position = new Vector3(10, 0, 0);
+		KeyController key = Child(world, "Key1").gameObject.AddComponent<KeyController>();
+		keys.keys = new[] { new DoorKey { keyObject = key, keyIdentifier = KeyManager.KeyIdentifier.Gold } };
+		return world;
 	}
 
 	static GameObject Button(string name, Type[] types) {

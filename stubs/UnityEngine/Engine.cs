@@ -195,7 +195,8 @@ namespace UnityEngine {
 				if (i.time > Time.time + 1e-4f || !invokes.Contains(i)) continue;
 				if (i.repeatRate > 0f) i.time += i.repeatRate;
 				else invokes.Remove(i);
-				if (!i.owner.destroyed && i.owner.gameObject.activeInHierarchy) StartRoutine(i.owner, Call(i.owner, i.methodName, null, false));
+				// an Invoke fires on an inactive object too, as in Unity
+				if (!i.owner.destroyed) StartRoutine(i.owner, Call(i.owner, i.methodName, null, false));
 			}
 		}
 
@@ -244,13 +245,14 @@ namespace UnityEngine {
 		}
 
 		// --- Instantiate ---
-		internal static GameObject Clone(GameObject original, Transform parent) {
+		internal static GameObject Clone(GameObject original, Vector3 position, Quaternion rotation) {
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = CloneHierarchy(original, map);
 			copy.name = original.name + "(Clone)";
+			copy.transform.localPosition = position;
+			copy.transform.localRotation = rotation;
 			foreach (KeyValuePair<Object, Object> pair in map.ToArray())
 				if (pair.Key is Component source && !(source is Transform)) CopyFields(source, pair.Value, map);
-			if (parent != null) copy.transform.SetParent(parent, false);
 			foreach (GameObject go in Hierarchy(copy).ToArray())
 				foreach (Component c in go.components.ToArray()) Added(c);
 			return copy;

@@ -46,20 +46,17 @@ namespace UnityEngine {
 		}
 
 		public static Object Instantiate(Object original) {
-			if (original is GameObject go) return Engine.Clone(go, null);
-			if (original is Component c) return Engine.Clone(c.gameObject, null).GetComponent(c.GetType());
+			if (original is GameObject go) return Engine.Clone(go, go.transform.localPosition, go.transform.localRotation);
+			if (original is Component c) return Engine.Clone(c.gameObject, c.transform.localPosition, c.transform.localRotation).GetComponent(c.GetType());
 			Object copy = (Object)original.MemberwiseClone();
 			copy.name = original.name + "(Clone)";
 			return copy;
 		}
+		// the clone is placed before it wakes
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			Object copy = Instantiate(original);
-			Transform t = copy is GameObject go ? go.transform : (copy as Component)?.transform;
-			if (t != null) {
-				t.position = position;
-				t.rotation = rotation;
-			}
-			return copy;
+			if (original is GameObject go) return Engine.Clone(go, position, rotation);
+			if (original is Component c) return Engine.Clone(c.gameObject, position, rotation).GetComponent(c.GetType());
+			return Instantiate(original);
 		}
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
