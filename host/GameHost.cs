@@ -38,7 +38,7 @@ public class GameHost {
 			case "set": Set(words[1], rest.Substring(words[1].Length).Trim()); break;
 			case "msg": Msg(int.Parse(words[1]), words[2], words.Skip(3).ToArray()); break;
 			case "room": GameServer.AddRoom(words[1], words[2], Pairs(words.Skip(3)).ToDictionary(p => p.Key, p => p.Value)); break;
-			case "db": foreach (KeyValuePair<string, string> p in Pairs(words.Skip(3))) GameServer.Table(words[1], words[2]).Set(p.Key, Value(p.Value)); break;
+			case "db": foreach (KeyValuePair<string, string> p in Pairs(words.Skip(3))) Db(GameServer.Table(words[1], words[2]), p.Key.Split('.'), Value(p.Value)); break;
 			case "sent": foreach (string s in GameServer.sent) output("sent " + s); GameServer.sent.Clear(); break;
 			case "quit": quit = true; break;
 			default: output("unknown command: " + words[0]); break;
@@ -126,6 +126,19 @@ public class GameHost {
 		if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) return f;
 		if (bool.TryParse(text, out bool b)) return b;
 		return text;
+	}
+
+	// FIELD.N.INNER sets a field of the N-th object of an array field
+	static void Db(DatabaseObject target, string[] path, object value) {
+		if (path.Length == 1) {
+			target.Set(path[0], value);
+			return;
+		}
+		if (!target.Contains(path[0])) target.Set(path[0], new DatabaseArray());
+		DatabaseArray array = target.GetArray(path[0]);
+		int index = int.Parse(path[1]);
+		if (index >= array.Count || array[index] == null) array.Set(index, new DatabaseObject());
+		Db(array.GetObject(index), path.Skip(2).ToArray(), value);
 	}
 
 	static IEnumerable<KeyValuePair<string, string>> Pairs(IEnumerable<string> words) {

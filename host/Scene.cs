@@ -37,6 +37,10 @@ public static class Scene {
 
 	public static void Build() {
 		FreshStatics();
+		Engine.levelBuilder = LoadLevel;
+		// the server's BigDB indexes: maps by creator and by use count
+		PlayerIOClient.GameServer.AddIndex("MapsB", "UIndex", "U", false);
+		PlayerIOClient.GameServer.AddIndex("MapsB", "CIndex", "C", true);
 		List<GameObject> roots = new List<GameObject>();
 		foreach (Type type in managers) {
 			GameObject go = new GameObject(type.Name);
@@ -50,6 +54,15 @@ public static class Scene {
 		roots.First(r => r.name == "NPCPrefabs").GetComponent<NPCPrefabs>().npcPrefabs = new[] { Zombie() };
 		roots.First(r => r.name == "ItemManager").GetComponent<ItemManager>().itemPrefabs = new[] { "ItemPainKillers", "ItemAntibiotics", "ItemMoney", "ItemWeaponUnknown", "ItemAxe" }.Select(Item).ToArray();
 		roots.Add(World(roots.First(r => r.name == "KeyManager").GetComponent<KeyManager>()));
+		// the builder's objects, one of each category
+		GameObject builderObjects = roots.First(r => r.name == "BuilderObjects");
+		int typeID = 0;
+		foreach (PrefabCategories category in Enum.GetValues(typeof(PrefabCategories))) {
+			typeID++;
+			MapObjectPrefab mapObject = new MapObjectPrefab { prefabTypeID = typeID, displayName = category + " " + typeID, fileName = category.ToString(), category = category, prefabObject = Prefab(category.ToString(), typeof(MapObjectProperties)) };
+			Fill(mapObject.prefabObject.GetComponent<MapObjectProperties>());
+			builderObjects.AddComponent<BuilderObjectsCategory>().mapObjectPrefabs = new[] { mapObject };
+		}
 		// the character catalogue: the default model, 10, is the remote soldier
 		roots.First(r => r.name == "CharacterObjects").GetComponent<CharacterObjects>().characterObjectPrefabs = new[] {
 			new CharacterObjectPrefab { characterID = CharacterObjects.defaultCharacterID, displayName = "Soldier", prefabObject = Soldier(), isOwned = true }
@@ -171,6 +184,38 @@ public static class Scene {
 		vehicles.helicopterCollider.AddComponent<BoxCollider>();
 		foreach (MonoBehaviour script in soldier.GetComponentsInChildren<MonoBehaviour>(true)) Fill(script);
 		return soldier;
+	}
+
+	// The builder's level, also the custom map's: its map objects, the builder's panels where the
+	// map is edited, the in-game map window where a game plays one; each panel removes itself from
+	// the other
+	static void LoadLevel(string levelName) {
+		if (levelName != "Editor_TeamDeathmatch") return;
+		new GameObject("MapObjects").AddComponent<BuilderActions>();
+		GameObject builder = new GameObject("Builder");
+		builder.SetActive(false);
+		builder.AddComponent<DestroyInNonBuilder>();
+		foreach (Type type in new[] { typeof(CustomMapLoader), typeof(BuilderManager), typeof(MapWin), typeof(BuilderAddWin), typeof(BuilderListWin), typeof(BuilderEditWin) })
+			Child(builder, type.Name).gameObject.AddComponent(type);
+		GameObject inGame = new GameObject("InGameMap");
+		inGame.SetActive(false);
+		inGame.AddComponent<DestroyInBuilder>();
+		foreach (Type type in new[] { typeof(InGameMapWin), typeof(InGameCustomMapLoader), typeof(StaticBatcher) })
+			Child(inGame, type.Name).gameObject.AddComponent(type);
+		foreach (Transform part in builder.transform.Cast<Transform>().Concat(inGame.transform.Cast<Transform>()).ToArray()) Fill(part.GetComponents<MonoBehaviour>()[0]);
+		foreach (ListBase list in builder.GetComponentsInChildren<ListBase>(true)) list.buttonPrefab = Button(list.GetType().Name + "Button", listButtons[list.GetType()]);
+		// the map lists' buttons highlight with a label
+		foreach (GameObject mapList in new[] { builder.transform.Find("MapWin").gameObject, inGame.transform.Find("InGameMapWin").gameObject }) {
+			GameObject button = Prefab(mapList.name + "Button", typeof(ButtonProperties));
+			ButtonProperties properties = button.GetComponent<ButtonProperties>();
+			properties.highlight = Child(button, "highlight").gameObject.AddComponent<UILabel>();
+			Fill(properties);
+			MonoBehaviour window = mapList.GetComponents<MonoBehaviour>()[0];
+			window.GetType().GetField("buttonPrefab").SetValue(window, button);
+		}
+		inGame.transform.Find("InGameCustomMapLoader").GetComponent<InGameCustomMapLoader>().ParentToDelete = inGame;
+		builder.SetActive(true);
+		inGame.SetActive(true);
 	}
 
 	// the zombie moves inside its prefab, away from the spawn beside it

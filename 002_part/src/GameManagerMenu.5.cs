@@ -211,7 +211,7 @@ public partial class GameManagerMenu : MonoBehaviour
                             {
                                 GameManager.isEditorServer = false;
                             }
-                            assetBundleSceneLoader.LoadScene(MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers).sceneName, "SceneLoaded");
+                            assetBundleSceneLoader.LoadScene(MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers).sceneName, GameManager.isEditorServer ? "EditorLoaded" : "SceneLoaded");
                             GameManager.mapNameToDownload = MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers).mapID;
                             gameManager.roomNameToJoin = details.Id;
                             // Safe to parse because the same value passed TryParse in the filter

@@ -17,6 +17,8 @@ public partial class GameManagerMenu : MonoBehaviour {
 		else {
 			viewingMyServer = false;
 		}
+		// the builder's maps are the edit list
+		List<MapProfile> mapProfiles = viewingMyServer ? MapManager.mapProfileListEdit : MapManager.mapProfileList;
 		
 		GobalTopButtonsNavigation();
 		
@@ -41,11 +43,11 @@ public partial class GameManagerMenu : MonoBehaviour {
 		if(GUILayout.Button(Localization.Get("Next"), GUILayout.Width(230), GUILayout.Height(globalActionButtonHeight))) {
 			// Capture the chosen map's ID and scene now, because the options screen and the Create
 			// step read these fields rather than the list index, which can change later.
-			selectedMapID = MapManager.mapProfileList[selectedMapProfileListID].mapID;
+			selectedMapID = mapProfiles[selectedMapProfileListID].mapID;
 			
-			GameManager.mapNameToDownload = MapManager.mapProfileList[selectedMapProfileListID].mapID;
+			GameManager.mapNameToDownload = mapProfiles[selectedMapProfileListID].mapID;
 			
-			selectedSceneName = MapManager.mapProfileList[selectedMapProfileListID].sceneName;
+			selectedSceneName = mapProfiles[selectedMapProfileListID].sceneName;
 			
 			//Go to the server options Screen
 			if(displayScreenType == DisplayScreenTypes.BuilderServerCreatorMaps) {
@@ -67,34 +69,34 @@ public partial class GameManagerMenu : MonoBehaviour {
 		
 			// The arrows only appear with more than one map. The index wraps, so with 3 maps,
 			// stepping back from 0 gives 2 and stepping forward from 2 gives 0.
-			if(MapManager.mapProfileList.Count > 1) {
+			if(mapProfiles.Count > 1) {
 				//Previous Map Selection
 				if(GUILayout.Button("<", GUILayout.Width(80), GUILayout.Height(globalButtonHeight))) {
 					selectedMapProfileListID--;
 					if(selectedMapProfileListID < 0) {
-						selectedMapProfileListID = MapManager.mapProfileList.Count-1;
+						selectedMapProfileListID = mapProfiles.Count-1;
 					}
 				}
 			}
 			
 			GUILayout.BeginVertical();
 			
-				GUILayout.Label("Map: "+MapManager.mapProfileList[selectedMapProfileListID].mapName + " [ "+ MapManager.mapProfileList[selectedMapProfileListID].mapSize +" ]");
+				GUILayout.Label("Map: "+mapProfiles[selectedMapProfileListID].mapName + " [ "+ mapProfiles[selectedMapProfileListID].mapSize +" ]");
 				
 				string modeString = string.Empty;
 				modeString = modeString +"Modes: ";
-				foreach(GameManager.GameModeTypes gameModeItem in MapManager.mapProfileList[selectedMapProfileListID].availableGameModesList) {
+				foreach(GameManager.GameModeTypes gameModeItem in mapProfiles[selectedMapProfileListID].availableGameModesList) {
 					modeString = modeString + "[ "+GameManager.GameModeStringTypes[(int)gameModeItem].ToString() + " ] ";
 				}
 				
 				GUILayout.Label( modeString );
 			GUILayout.EndVertical();
 			
-			if(MapManager.mapProfileList.Count > 1) {
+			if(mapProfiles.Count > 1) {
 				//Next Map Selection
 				if(GUILayout.Button(">", GUILayout.Width(80), GUILayout.Height(globalButtonHeight))) {
 					selectedMapProfileListID++;
-					if(selectedMapProfileListID > MapManager.mapProfileList.Count-1) {
+					if(selectedMapProfileListID > mapProfiles.Count-1) {
 						selectedMapProfileListID = 0;
 					}
 				}
@@ -104,7 +106,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 		// The height works out to 320 - globalButtonHeight - 22 - 150, so the icon is placed
 		// relative to the button row height. It is drawn with a fixed Rect outside the layout, so
 		// it does not move with the layout groups.
-		GUI.DrawTexture(new Rect(5,320-globalButtonHeight-12-10-150,470,185), MapManager.mapProfileList[selectedMapProfileListID].mapSelectionIcon);
+		GUI.DrawTexture(new Rect(5,320-globalButtonHeight-12-10-150,470,185), mapProfiles[selectedMapProfileListID].mapSelectionIcon);
 		
 		GUILayout.EndVertical();
 		

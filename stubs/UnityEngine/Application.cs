@@ -23,7 +23,7 @@ namespace UnityEngine {
 		// the scenes ship with the game here: the load is done on the next frame
 		public static AsyncOperation LoadLevelAsync(string levelName) {
 			loadedLevelName = levelName;
-			return Engine.LoadLevel();
+			return Engine.LoadLevel(levelName);
 		}
 		public static void ExternalEval(string script) { }
 		public static void ExternalCall(string functionName, params object[] args) { }

@@ -51,18 +51,21 @@ namespace UnityEngine {
 			RunDestroys();
 		}
 
-		// --- level loads: done on the next frame, then OnLevelWasLoaded reaches every script ---
-		static readonly List<AsyncOperation> levelLoads = new List<AsyncOperation>();
-		internal static AsyncOperation LoadLevel() {
+		// --- level loads: done on the next frame, when the host adds the level's objects; then
+		// OnLevelWasLoaded reaches every script ---
+		public static Action<string> levelBuilder;
+		static readonly List<KeyValuePair<string, AsyncOperation>> levelLoads = new List<KeyValuePair<string, AsyncOperation>>();
+		internal static AsyncOperation LoadLevel(string levelName) {
 			AsyncOperation operation = new AsyncOperation { isDone = false, progress = 0f };
-			levelLoads.Add(operation);
+			levelLoads.Add(new KeyValuePair<string, AsyncOperation>(levelName, operation));
 			return operation;
 		}
 		static void FinishLevelLoads() {
 			if (levelLoads.Count == 0) return;
-			foreach (AsyncOperation operation in levelLoads) {
-				operation.isDone = true;
-				operation.progress = 1f;
+			foreach (KeyValuePair<string, AsyncOperation> load in levelLoads.ToArray()) {
+				levelBuilder?.Invoke(load.Key);
+				load.Value.isDone = true;
+				load.Value.progress = 1f;
 			}
 			levelLoads.Clear();
 			foreach (MonoBehaviour b in LiveBehaviours()) Call(b, "OnLevelWasLoaded", 1, true);
