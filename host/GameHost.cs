@@ -25,6 +25,12 @@ public class GameHost {
 		if (line.Length == 0 || line.StartsWith("#")) return !quit;
 		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		string rest = line.Substring(words[0].Length).Trim();
+		// an object name with spaces is quoted: send "SB: bob/button" OnClick
+		if (rest.StartsWith("\"") && rest.IndexOf('"', 1) > 0) {
+			string quoted = rest.Substring(1, rest.IndexOf('"', 1) - 1);
+			words = new[] { words[0], quoted }.Concat(rest.Substring(quoted.Length + 2).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
+			rest = quoted + rest.Substring(quoted.Length + 2);
+		}
 		try {
 			switch (words[0]) {
 			case "frames": Frames(int.Parse(words[1])); break;

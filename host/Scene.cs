@@ -54,6 +54,8 @@ public static class Scene {
 		roots.First(r => r.name == "NPCPrefabs").GetComponent<NPCPrefabs>().npcPrefabs = new[] { Zombie() };
 		roots.First(r => r.name == "ItemManager").GetComponent<ItemManager>().itemPrefabs = new[] { "ItemPainKillers", "ItemAntibiotics", "ItemMoney", "ItemWeaponUnknown", "ItemAxe" }.Select(Item).ToArray();
 		roots.Add(World(roots.First(r => r.name == "KeyManager").GetComponent<KeyManager>()));
+		// a voice chatter's object carries the voice proxy
+		roots.First(r => r.name == "GameManager").GetComponent<GameManager>().PlayerVoicePrefab = Prefab("PlayerVoicePrefab", typeof(VoiceChatNetworkProxy));
 		// the builder's objects, one of each category
 		GameObject builderObjects = roots.First(r => r.name == "BuilderObjects");
 		int typeID = 0;

@@ -32,6 +32,13 @@ public class HostRun {
 		return run;
 	}
 
+	// registered and logged in as alice, in the info room
+	public static HostRun LoggedIn() {
+		HostRun run = new HostRun();
+		run.Run("frames 2", "send MenuTargets Register", "frames 1", "type 0 alice", "type 1 pw", "frames 1", "click Register", "frames 5", "sent");
+		return run;
+	}
+
 	public static HostRun Deployed() {
 		HostRun run = InGame();
 		run.Run("send PlayManager DeployNow", "frames 60", "sent");

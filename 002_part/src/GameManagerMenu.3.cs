@@ -139,7 +139,7 @@ public partial class GameManagerMenu : MonoBehaviour
 			if (GUILayout.Button("CLAN APPLICATIONS", GUILayout.Width(230f), GUILayout.Height(globalActionButtonHeight)))
 			{
 				GameManager.instance.RequestClanApplications();
-				clanListPosition = new Vector2(0f, 0f);
+				clanApplicationsListPosition = new Vector2(0f, 0f);
 				displayScreenType = DisplayScreenTypes.ClanApplications;
 			}
 		}

@@ -456,9 +456,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				GUILayout.Label("Voice Chat Server", new GUILayoutOption[0]);
 				this.globalButtonWidth_assigned = this.globalButtonWidth_2;
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-				// The voice section compares gameServerClanID, not a voice server clan id,
-				// together with the voice servers rank.
-				if (GameManager.voiceServerCreator == GameManager.yourPlayerID || (GameManager.gameServerClanID == GameManager.yourClanID && GameManager.yourClanVoiceServersRank >= GameManager.kickRankRequired))
+				// The voice section compares voiceServerClanID together with the voice servers rank.
+				if (GameManager.voiceServerCreator == GameManager.yourPlayerID || (GameManager.voiceServerClanID == GameManager.yourClanID && GameManager.yourClanVoiceServersRank >= GameManager.kickRankRequired))
 				{
 					if (GUILayout.Button("ADMIN KICK", new GUILayoutOption[]
 					{
@@ -471,7 +470,7 @@ public partial class GameManagerMenu : MonoBehaviour
 					}
 					GUILayout.Space(10f);
 				}
-				if (GameManager.voiceServerCreator == GameManager.yourPlayerID || (GameManager.gameServerClanID == GameManager.yourClanID && GameManager.yourClanVoiceServersRank >= GameManager.banIPRankRequired))
+				if (GameManager.voiceServerCreator == GameManager.yourPlayerID || (GameManager.voiceServerClanID == GameManager.yourClanID && GameManager.yourClanVoiceServersRank >= GameManager.banIPRankRequired))
 				{
 					if (GUILayout.Button("ADMIN IP BAN", new GUILayoutOption[]
 					{
@@ -520,10 +519,9 @@ public partial class GameManagerMenu : MonoBehaviour
 					}))
 					{
 						GameManager.voicePlayers[this.netPlayerProfileID].reportLanguage = true;
-						// Voice reports call the same ReportLanguage and ReportHacking methods as
-						// game server reports, but the one-time flag is kept on the voicePlayers
-						// entry, so one player can be reported once from each list.
-						this.gameManager.ReportLanguage(this.netPlayerProfileID);
+						// The one-time flag is kept on the voicePlayers entry, so one player can be
+						// reported once from each list.
+						this.gameManager.ReportVoiceLanguage(this.netPlayerProfileID);
 						this.loginTitleMessage = "Processing";
 					}
 					GUILayout.Space(10f);
@@ -535,7 +533,7 @@ public partial class GameManagerMenu : MonoBehaviour
 				}))
 				{
 					GameManager.voicePlayers[this.netPlayerProfileID].reportHacking = true;
-					this.gameManager.ReportHacking(this.netPlayerProfileID);
+					this.gameManager.ReportVoiceHacking(this.netPlayerProfileID);
 					this.loginTitleMessage = "Processing";
 				}
 				GUILayout.EndHorizontal();
@@ -586,9 +584,9 @@ public partial class GameManagerMenu : MonoBehaviour
 				GameManager.instance.RequestExtendedPlayerProfile(current.playerID);
 				this.displayScreenType = GameManagerMenu.DisplayScreenTypes.NetPlayerProfile;
 			}
-			// BAN is shown to the game server creator, compared by Player.IO game id, and to the
-			// one listed id. It sends the same AdminServerIPBan as the profile screen.
-			if (GameManager.instance.gameServerCreator == GameManager.instance.yourPlayerioGameID || GameManager.instance.yourPlayerioGameID == "simpleexampleadmin")
+			// BAN is shown to the game server creator and to the one listed id. It sends the same
+			// AdminServerIPBan as the profile screen.
+			if (GameManager.instance.gameServerCreator == GameManager.yourPlayerID || GameManager.instance.yourPlayerioGameID == "simpleexampleadmin")
 			{
 				if (GUILayout.Button("BAN", new GUILayoutOption[]
 				{
