@@ -41,6 +41,9 @@ public static class Scene {
 		// the server's BigDB indexes: maps by creator and by use count
 		PlayerIOClient.GameServer.AddIndex("MapsB", "UIndex", "U", false);
 		PlayerIOClient.GameServer.AddIndex("MapsB", "CIndex", "C", true);
+		// the coin packages by type, the players by coins collected
+		PlayerIOClient.GameServer.AddIndex("StorePremium", "IndexByTypeID", "T", false);
+		PlayerIOClient.GameServer.AddIndex("PlayerObjects", "IndexByTotalCollectedPremium", "TCP", true);
 		List<GameObject> roots = new List<GameObject>();
 		foreach (Type type in managers) {
 			GameObject go = new GameObject(type.Name);
@@ -67,8 +70,14 @@ public static class Scene {
 		}
 		// the character catalogue: the default model, 10, is the remote soldier
 		roots.First(r => r.name == "CharacterObjects").GetComponent<CharacterObjects>().characterObjectPrefabs = new[] {
-			new CharacterObjectPrefab { characterID = CharacterObjects.defaultCharacterID, displayName = "Soldier", prefabObject = Soldier(), isOwned = true }
+			new CharacterObjectPrefab { characterID = CharacterObjects.defaultCharacterID, displayName = "Soldier", prefabObject = Soldier(), isOwned = true },
+			new CharacterObjectPrefab { characterID = 11, displayName = "Ranger", prefabObject = Soldier(), ItemPremiumCost = 100 }
 		};
+		// the four coin packages of the shop, with their labels
+		GameObject coins = roots.First(r => r.name == "PremiumCurrencyObjects");
+		coins.GetComponent<PremiumCurrencyObjects>().premiumCurrencyObjectProfiles = Enumerable.Range(0, 4).Select(i => new PremiumCurrencyObjectProfile {
+			_currencyTypeID = i, amountLabel = Label(coins, "amount" + i), bonusLabel = Label(coins, "bonus" + i), originalLabel = Label(coins, "original" + i), costLabel = Label(coins, "cost" + i)
+		}).ToArray();
 		// the soldier is the player the code finds by tag, carrying the weapon manager
 		GameObject soldier = roots.First(r => r.name == "VehicleManager").transform.Find("soldierFPSPlayer").gameObject;
 		soldier.tag = "Player";
@@ -166,6 +175,10 @@ public static class Scene {
 		if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
 		if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(type);
 		return null;
+	}
+
+	static UILabel Label(GameObject owner, string name) {
+		return Child(owner, name).gameObject.AddComponent<UILabel>();
 	}
 
 	static Transform Child(GameObject owner, string name) {

@@ -616,7 +616,7 @@ public class GameManager : MonoBehaviour
 		DOTween.Init(false, false, LogBehaviour.ErrorsOnly).SetCapacity(50, 5);
 		
 		//Detect the store from the device model
-		if(_currentBuildTarget == BuildTargetTypes.AndroidGooglePlay) {
+		if(currentBuildTarget == BuildTargetTypes.AndroidGooglePlay) {
 			if(SystemInfo.deviceModel.ToLower().StartsWith("amazon", System.StringComparison.OrdinalIgnoreCase)) {
 				currentBuildTarget = BuildTargetTypes.AndroidAmazon;
 			} else if(SystemInfo.deviceModel.ToLower().StartsWith("bn", System.StringComparison.OrdinalIgnoreCase) || SystemInfo.deviceModel.ToLower().StartsWith("Barnes & Noble", System.StringComparison.OrdinalIgnoreCase)) {
