@@ -385,9 +385,9 @@ public partial class GameManagerMenu : MonoBehaviour {
 		}
 		
 		if(GameManager.allowMusic && !GameSoundManager.isInPlayMode){
-			// Restarts the current map's song at the stored music volume. A later change to the
-			// Music Volume slider does not reach this call.
-			GameSoundManager.PlaySound(MapManager.GetMapProfile(GameManager.mapNameToDownload, false).songName, GameManager.musicVolume);
+			// Restarts the current map's song, the builder's on a builder server, at the stored music
+			// volume. A later change to the Music Volume slider does not reach this call.
+			GameSoundManager.PlaySound((GameManager.isEditorServer ? MapManager.GetMapProfileEdit("18") : MapManager.GetMapProfile(GameManager.mapNameToDownload, false)).songName, GameManager.musicVolume);
 		}
 		
 		// Only drawn once a voice room is joined; otherwise allowVoiceChat keeps its current
