@@ -8,7 +8,7 @@ public class BuilderTests {
 	const string EditorRoom = "room EditorV1009 b1 MapName=MapBuilder GameMode=2 MapID=18 MaxPlayers=4 ServerName=b1 MapVersionNumber=107 CurrentPing=5 ServerCreator=Guest1 BelongsToCreatorsClan=False BelongsToClanName=YES BelongsToClanTag=YES";
 
 	// on a builder server that you created
-	static HostRun Building() {
+	internal static HostRun Building() {
 		HostRun run = new HostRun();
 		run.Run("frames 2", "send LoginManager LoginAsGuest", "frames 5", "click BuildMap", "frames 3", "click CreateServer", "frames 2", "click Next", "frames 2", "click Create", "frames 5",
 			"msg 0 AP s:Guest1 2 1 Alpha Delta s:Guest1 false 0 0 s: s: s:", "frames 3", "sent");
@@ -140,10 +140,8 @@ public class BuilderRulesTests {
 
 	[Fact]
 	public void MapsOfANewerBuilderAreNotListed() {
-		HostRun run = new HostRun();
-		run.Run("frames 2", "send LoginManager LoginAsGuest", "frames 5", "click BuildMap", "frames 3", "click CreateServer", "frames 2", "click Create", "frames 5",
-			"msg 0 AP s:Guest1 2 1 Alpha Delta s:Guest1 false 0 0 s: s: s:", "frames 3",
-			"db MapsB 100 I=l:100 N=Old U=Guest1 V=107 M=2 P=true D=2026-01-01 E=2026-02-01 C=3",
+		HostRun run = BuilderTests.Building();
+		run.Run("db MapsB 100 I=l:100 N=Old U=Guest1 V=107 M=2 P=true D=2026-01-01 E=2026-02-01 C=3",
 			"db MapsB 101 I=l:101 N=New U=Guest1 V=108 M=2 P=true D=2026-01-01 E=2026-02-01 C=3",
 			"send BuilderManager SetBuilderModeMap", "send MapWin SetSubContentLoad", "frames 2");
 		Assert.Equal(new long[] { 100 }, CustomMapLoader.instance.customMapProfiles.Keys.ToArray());
@@ -151,9 +149,8 @@ public class BuilderRulesTests {
 
 	[Fact]
 	public void OfflineADeleteIsLocalWithNoRequest() {
-		HostRun run = new HostRun();
-		run.Run("frames 2", "send LoginManager LoginAsGuest", "frames 5", "click BuildMap", "frames 3", "click CreateServer", "frames 2", "click Create", "frames 5",
-			"msg 0 AP s:Guest1 2 1 Alpha Delta s:Guest1 false 0 0 s: s: s:", "frames 3", "msg 0 BZ l:7 s:House 1 false 1 true 1 0 2 90", "frames 1", "sent");
+		HostRun run = BuilderTests.Building();
+		run.Run("msg 0 BZ l:7 s:House 1 false 1 true 1 0 2 90", "frames 1", "sent");
 		BuilderManager.instance.selectedObjectID = 7;
 		GameManager.instance = null;
 		Assert.True(BuilderUtils.IsInEditorOffline());

@@ -95,9 +95,8 @@ public class OptionsTests {
 
 	[Fact]
 	public void OnABuilderServerTheMusicIsTheBuildersSong() {
-		HostRun run = new HostRun();
-		run.Run("frames 2", "send LoginManager LoginAsGuest", "frames 5", "click BuildMap", "frames 3", "click CreateServer", "frames 2", "click Create", "frames 5",
-			"send MenuTargets Audio", "frames 1", "click #1", "frames 2");
+		HostRun run = BuilderTests.Building();
+		run.Run("send MenuTargets Audio", "frames 1", "click #1", "frames 2");
 		Assert.Equal(MapManager.GetMapProfileEdit("18").songName, GameSoundManager.instance.musicSource.clip.name);
 	}
 
