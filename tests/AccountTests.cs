@@ -18,9 +18,11 @@ public class AccountTests {
 	[Fact]
 	public void LoggingInJoinsTheInfoRoomAndListsTheServers() {
 		HostRun run = WithUser("alice", "secret");
+		run.Run("db Official NewestVersion nvd=Version_2.0");
 		Login(run, "alice", "secret");
 
 		Assert.Equal("simplealice", GameManager.yourPlayerID);
+		Assert.Equal("Version_2.0", GameManagerMenu.thisInstance.newestVersionDisplay);
 		Assert.True(GameManager.joinedInfoRoom);
 		Assert.Equal("$service-room$", GameManager.instance.netRooms[2].connection.room.id);
 		Assert.Equal(GameManagerMenu.DisplayScreenTypes.ServerList, GameManagerMenu.thisInstance.displayScreenType);
