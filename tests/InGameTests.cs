@@ -146,3 +146,30 @@ public class InGameHitsAndModelsTests {
 		Assert.All(bob.playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh.colors32, c => Assert.Equal("RGBA(255, 0, 0, 255)", c.ToString()));
 	}
 }
+
+public class InGameTeamsAndDeathsTests {
+	[Fact]
+	public void TheTabKeyOpensTheDeployScreenFromTheGame() {
+		HostRun run = HostRun.Deployed();
+		run.Run("key Tab", "frames 2");
+		Assert.Equal(GameManagerMenu.DisplayScreenTypes.Deploy, GameManagerMenu.thisInstance.displayScreenType);
+	}
+
+	[Fact]
+	public void TeamSwitchesMoveYouAndOthers() {
+		HostRun run = HostRun.InGame();
+		run.Run(HostRun.Bob, "frames 2", "msg 0 O s:simplebob 1", "frames 1");
+		Assert.Equal("Team1", GameManager.players["simplebob"].playerGameObject.tag);
+
+		run.Run("msg 0 O s:Guest1 2", "frames 1");
+		Assert.Equal(2, GameManager.myTeamID);
+	}
+
+	[Fact]
+	public void AZombieKillingYouEndsYourLife() {
+		HostRun run = HostRun.Deployed();
+		run.Run("msg 0 P s:Guest1 1 0 1 0", "frames 2");
+		Assert.False(GameManager.instance.playerIsAlive);
+		Assert.Equal(GameManagerMenu.DisplayScreenTypes.Deploy, GameManagerMenu.thisInstance.displayScreenType);
+	}
+}
