@@ -18,7 +18,6 @@ namespace DG.Tweening {
 		public Tweener OnStart(TweenCallback action) { onStart = action; return this; }
 		public Tweener OnComplete(TweenCallback action) { onComplete = action; return this; }
 		public Tweener SetEase(Ease ease) { return this; }
-		public bool IsActive() { return !killed; }
 	}
 
 	public class DOTweenSettings {

@@ -6,9 +6,6 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour {
 	public Color color = Color.white;
-	public float alpha = 1f;
-	public int depth;
-	public int width = 100, height = 20;
 }
 
 public class UILabel : UIWidget {
@@ -16,12 +13,10 @@ public class UILabel : UIWidget {
 }
 
 public class UISprite : UIWidget {
-	public string spriteName = "";
 }
 
 public class UIInput : MonoBehaviour {
 	public string value = "";
-	public UILabel label;
 }
 
 public class UIToggle : MonoBehaviour {
@@ -42,7 +37,6 @@ public class UIToggle : MonoBehaviour {
 }
 
 public class UIButton : MonoBehaviour {
-	public bool isEnabled = true;
 	public Color defaultColor = Color.white;
 }
 
@@ -58,17 +52,13 @@ public class UIProgressBar : MonoBehaviour {
 public class UIPopupList : MonoBehaviour {
 	public static UIPopupList current;
 	public string value = "";
-	public List<string> items = new List<string>();
 }
 
 public class UITweener : MonoBehaviour {
 	public float duration = 1f;
-	public void PlayForward() { }
-	public void PlayReverse() { }
 }
 
 public class UIRoot : MonoBehaviour {
-	public int manualHeight = 720;
 }
 
 public class UICamera : MonoBehaviour {

@@ -35,8 +35,6 @@ namespace PlayerIOClient {
 		readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 		public string Key { get; internal set; }
 		public string Table { get; internal set; }
-		public int Count { get { return properties.Count; } }
-		public IEnumerable<string> Properties { get { return properties.Keys; } }
 
 		public DatabaseObject Set(string property, object value) { properties[property] = value; return this; }
 		public bool Contains(string property) { return properties.ContainsKey(property); }
@@ -45,17 +43,14 @@ namespace PlayerIOClient {
 		public int GetInt(string property) { return Convert.ToInt32(properties[property], CultureInfo.InvariantCulture); }
 		public long GetLong(string property) { return Convert.ToInt64(properties[property], CultureInfo.InvariantCulture); }
 		public float GetFloat(string property) { return Convert.ToSingle(properties[property], CultureInfo.InvariantCulture); }
-		public double GetDouble(string property) { return Convert.ToDouble(properties[property], CultureInfo.InvariantCulture); }
 		public bool GetBool(string property) { return Convert.ToBoolean(properties[property], CultureInfo.InvariantCulture); }
 		public DateTime GetDateTime(string property) { return Convert.ToDateTime(properties[property], CultureInfo.InvariantCulture); }
 		public DatabaseArray GetArray(string property) { return (DatabaseArray)properties[property]; }
-		public DatabaseObject GetObject(string property) { return (DatabaseObject)properties[property]; }
 	}
 
 	public class DatabaseArray {
 		readonly List<object> values = new List<object>();
 		public int Count { get { return values.Count; } }
-		public DatabaseArray Add(object value) { values.Add(value); return this; }
 		public DatabaseArray Set(int index, object value) {
 			while (values.Count <= index) values.Add(null);
 			values[index] = value;
@@ -63,6 +58,5 @@ namespace PlayerIOClient {
 		}
 		public object this[int index] { get { return values[index]; } }
 		public DatabaseObject GetObject(int index) { return (DatabaseObject)values[index]; }
-		public string GetString(int index) { return Convert.ToString(values[index], CultureInfo.InvariantCulture); }
 	}
 }

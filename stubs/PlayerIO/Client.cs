@@ -84,23 +84,12 @@ namespace PlayerIOClient {
 			room.connections.Add(connection);
 			GameServer.Later(() => successCallback(connection));
 		}
-		public void JoinRoom(string roomId, Dictionary<string, string> joinData, Callback<Connection> successCallback, Callback<PlayerIOError> errorCallback) {
-			GameServer.Room room = GameServer.rooms.FirstOrDefault(r => r.id == roomId);
-			if (room == null) {
-				GameServer.Later(() => errorCallback(new PlayerIOError(ErrorCode.UnknownRoom, "Unknown room " + roomId)));
-				return;
-			}
-			Connection connection = new Connection(room, client);
-			room.connections.Add(connection);
-			GameServer.Later(() => successCallback(connection));
-		}
 	}
 
 	public class Connection {
 		public readonly GameServer.Room room;
 		public readonly Client client;
 		public event MessageReceivedEventHandler OnMessage;
-		public event DisconnectEventHandler OnDisconnect;
 		public bool Connected { get; private set; } = true;
 		internal Connection(GameServer.Room passedRoom, Client passedClient) {
 			room = passedRoom;
@@ -116,7 +105,6 @@ namespace PlayerIOClient {
 			if (!Connected) return;
 			Connected = false;
 			room.connections.Remove(this);
-			OnDisconnect?.Invoke(this, "Disconnected");
 		}
 		// the server's side: a message reaches the game's handlers
 		public void Receive(Message message) {

@@ -9,7 +9,6 @@ namespace PlayerIOClient {
 	public delegate void Callback();
 	public delegate void Callback<T>(T value);
 	public delegate void MessageReceivedEventHandler(object sender, Message e);
-	public delegate void DisconnectEventHandler(object sender, string message);
 
 	public class Message {
 		readonly List<object> values = new List<object>();
@@ -18,19 +17,14 @@ namespace PlayerIOClient {
 			Type = type;
 			Add(parameters);
 		}
-		public static Message Create(string type, params object[] parameters) { return new Message(type, parameters); }
 		public uint Count { get { return (uint)values.Count; } }
-		public object this[uint index] { get { return values[(int)index]; } }
 		public void Add(params object[] parameters) { values.AddRange(parameters); }
 
 		// numbers convert between their kinds, and from their text, as the sender's form may differ
 		public string GetString(uint index) { return Convert.ToString(values[(int)index], CultureInfo.InvariantCulture); }
 		public int GetInt(uint index) { return Convert.ToInt32(values[(int)index], CultureInfo.InvariantCulture); }
-		public uint GetUInt(uint index) { return Convert.ToUInt32(values[(int)index], CultureInfo.InvariantCulture); }
 		public long GetLong(uint index) { return Convert.ToInt64(values[(int)index], CultureInfo.InvariantCulture); }
-		public ulong GetULong(uint index) { return Convert.ToUInt64(values[(int)index], CultureInfo.InvariantCulture); }
 		public float GetFloat(uint index) { return Convert.ToSingle(values[(int)index], CultureInfo.InvariantCulture); }
-		public double GetDouble(uint index) { return Convert.ToDouble(values[(int)index], CultureInfo.InvariantCulture); }
 		public bool GetBoolean(uint index) { return Convert.ToBoolean(values[(int)index], CultureInfo.InvariantCulture); }
 		public byte[] GetByteArray(uint index) { return values[(int)index] as byte[] ?? new byte[0]; }
 
@@ -39,7 +33,7 @@ namespace PlayerIOClient {
 		}
 	}
 
-	public enum ErrorCode { GeneralError, UnknownUser, InvalidPassword, InvalidRegistrationData, RoomAlreadyExists, UnknownRoom, UnknownIndex, AccessDenied }
+	public enum ErrorCode { UnknownUser, InvalidPassword, InvalidRegistrationData, UnknownIndex, AccessDenied }
 
 	public class PlayerIOError : Exception {
 		public ErrorCode ErrorCode { get; private set; }

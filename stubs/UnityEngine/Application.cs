@@ -5,29 +5,18 @@ using System;
 using System.IO;
 
 namespace UnityEngine {
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
-
 	public static class Application {
 		public static bool isQuitting { get; internal set; }
 		public static int targetFrameRate = -1;
-		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-		public static bool isEditor = false;
-		public static bool isWebPlayer = false;
-		public static string absoluteURL = "";
-		public static string srcValue = "";
-		public static string loadedLevelName = "";
 		public static void Quit() {
 			isQuitting = true;
 			Debug.Log("Application.Quit");
 		}
 		// the scenes ship with the game here: the load is done on the next frame
 		public static AsyncOperation LoadLevelAsync(string levelName) {
-			loadedLevelName = levelName;
 			return Engine.LoadLevel(levelName);
 		}
 		public static void ExternalEval(string script) { }
-		public static void ExternalCall(string functionName, params object[] args) { }
-		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 	}
 
 	public static class Screen {
@@ -46,15 +35,12 @@ namespace UnityEngine {
 
 	public static class SleepTimeout {
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class SystemInfo {
 		public static string deviceModel = "PC";
 		public static string graphicsDeviceVendor = "Host";
 		public static int processorCount = Environment.ProcessorCount;
-		public static int systemMemorySize = 4096;
-		public static int graphicsMemorySize = 512;
 	}
 
 	public static class QualitySettings {
@@ -63,26 +49,19 @@ namespace UnityEngine {
 		public static int antiAliasing;
 		public static int masterTextureLimit;
 		public static int GetQualityLevel() { return level; }
-		public static void SetQualityLevel(int index) { level = Mathf.Clamp(index, 0, names.Length - 1); }
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { SetQualityLevel(index); }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = Mathf.Clamp(index, 0, names.Length - 1); }
 	}
 
 	public static class RenderSettings {
 		public static Color ambientLight = Color.gray;
 		public static Color fogColor = Color.gray;
-		public static bool fog;
-		public static float fogDensity;
 	}
 
-	public class Shader : Object {
+	public static class Shader {
 		public static int globalMaximumLOD = int.MaxValue;
-		public int maximumLOD;
-		public static Shader Find(string passedName) { return new Shader { name = passedName }; }
 	}
 
 	public struct RaycastHit {
-		public Vector3 point;
-		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
@@ -94,14 +73,10 @@ namespace UnityEngine {
 		public int value;
 		public static implicit operator int(LayerMask mask) { return mask.value; }
 		public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
-		public static int NameToLayer(string layerName) { return 0; }
 	}
 
 	public static class Physics {
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = new RaycastHit(); return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
 	}
 
 	public static class StaticBatchingUtility {

@@ -30,7 +30,7 @@ namespace UnityEngine {
 			objects.Remove(go);
 		}
 
-		public static IEnumerable<GameObject> Roots() { return objects.Where(go => !go.destroyed && go.transform.parent == null).ToArray(); }
+		internal static IEnumerable<GameObject> Roots() { return objects.Where(go => !go.destroyed && go.transform.parent == null).ToArray(); }
 		public static IEnumerable<GameObject> AllObjects() { return objects.Where(go => !go.destroyed && !go.transform.root.gameObject.isAsset).ToArray(); }
 
 		// --- one frame ---
@@ -96,7 +96,7 @@ namespace UnityEngine {
 				if (now) Wake(b);
 				else if (awoken.Contains(b) && b.enabled) {
 					Call(b, "OnDisable", null, false);
-					StopCoroutines(b, null);
+					StopCoroutines(b);
 				}
 			}
 		}
@@ -138,7 +138,7 @@ namespace UnityEngine {
 			if (c is MonoBehaviour b) {
 				if (wasActive && b.enabled && awoken.Contains(b)) Call(b, "OnDisable", null, false);
 				if (awoken.Contains(b)) Call(b, "OnDestroy", null, false);
-				StopCoroutines(b, null);
+				StopCoroutines(b);
 				CancelInvoke(b, null);
 				awoken.Remove(b);
 				started.Remove(b);
@@ -155,8 +155,6 @@ namespace UnityEngine {
 			methodCache[key] = found;
 			return found;
 		}
-		// Calls a method by name with no argument or one; returns what it returns
-		public static object Call(MonoBehaviour b, string methodName, object value) { return Call(b, methodName, value, value != null); }
 		static object Call(MonoBehaviour b, string methodName, object value, bool hasValue) {
 			MethodInfo m = hasValue ? Find(b.GetType(), methodName, 1) ?? Find(b.GetType(), methodName, 0) : Find(b.GetType(), methodName, 0) ?? Find(b.GetType(), methodName, 1);
 			if (m == null) return null;
@@ -192,7 +190,6 @@ namespace UnityEngine {
 			invokes.Add(new PendingInvoke { owner = b, methodName = methodName, time = Time.time + delay, repeatRate = repeatRate });
 		}
 		internal static void CancelInvoke(MonoBehaviour b, string methodName) { invokes.RemoveAll(i => i.owner == b && (methodName == null || i.methodName == methodName)); }
-		internal static bool IsInvoking(MonoBehaviour b, string methodName) { return invokes.Any(i => i.owner == b && i.methodName == methodName); }
 		static void RunInvokes() {
 			foreach (PendingInvoke i in invokes.ToArray()) {
 				if (i.time > Time.time + 1e-4f || !invokes.Contains(i)) continue;
@@ -212,14 +209,15 @@ namespace UnityEngine {
 		static readonly Dictionary<Coroutine, Wait> waits = new Dictionary<Coroutine, Wait>();
 		static void StartRoutine(MonoBehaviour b, object result) { if (result is IEnumerator routine) StartCoroutine(b, routine); }
 		internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine) {
-			Coroutine c = new Coroutine { owner = b, routine = routine, methodName = routine.GetType().Name };
+			Coroutine c = new Coroutine { owner = b, routine = routine };
 			coroutines.Add(c);
 			Step(c);
 			return c;
 		}
-		internal static void StopCoroutines(MonoBehaviour b, string methodName) {
-			foreach (Coroutine c in coroutines.Where(c => c.owner == b && (methodName == null || c.methodName.Contains("<" + methodName + ">")))) c.done = true;
+		internal static void StopCoroutines(MonoBehaviour b) {
+			foreach (Coroutine c in coroutines.Where(c => c.owner == b)) c.done = true;
 		}
+
 		static void RunCoroutines() {
 			foreach (Coroutine c in coroutines.ToArray()) {
 				if (c.done) continue;
@@ -290,7 +288,7 @@ namespace UnityEngine {
 		static void CopyFields(object source, object target, Dictionary<Object, Object> map) {
 			for (Type t = source.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(Instance | BindingFlags.DeclaredOnly)) {
-					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || !f.IsPublic) continue;
 					f.SetValue(target, CopyValue(f.GetValue(source), map));
 				}
 			}

@@ -11,10 +11,8 @@ namespace UnityEngine {
 		internal bool isAsset;
 		public string tag = "Untagged";
 		public int layer;
-		public bool isStatic;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) {
 			this.name = name;
 			transform = new Transform();
@@ -42,7 +40,6 @@ namespace UnityEngine {
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.SetActiveRecursively(value);
 			SetActive(value);
 		}
-		public bool CompareTag(string passedTag) { return tag == passedTag; }
 
 		public Component AddComponent(Type type) {
 			Component c = (Component)Activator.CreateInstance(type);
@@ -59,10 +56,6 @@ namespace UnityEngine {
 			return null;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-		public Component GetComponent(string type) {
-			foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
-			return null;
-		}
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 		public Component GetComponentInChildren(Type type) {
 			if (!activeInHierarchy) return null;
@@ -121,7 +114,6 @@ namespace UnityEngine {
 			return null;
 		}
 		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) {
 			return Engine.objects.Where(go => go.tag == tag && !go.destroyed && go.activeInHierarchy).ToArray();
 		}

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, UpArrow, DownArrow, RightArrow, LeftArrow, LeftShift, LeftControl, Mouse0, Mouse1 }
+	public enum KeyCode { None, Tab, Return, Escape, F }
 
 	public static class Input {
 		internal static readonly HashSet<KeyCode> keyDown = new HashSet<KeyCode>();
@@ -25,9 +25,7 @@ namespace UnityEngine {
 
 		public static bool GetKeyDown(KeyCode key) { return keyDown.Contains(key); }
 		public static bool GetKeyDown(string keyName) { return Enum.TryParse(keyName, true, out KeyCode key) && keyDown.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keyDown.Contains(key); }
 		public static bool GetButton(string buttonName) { return buttons.Contains(buttonName); }
-		public static bool GetButtonDown(string buttonName) { return buttons.Contains(buttonName); }
 		public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float value) ? value : 0f; }
 	}
 
@@ -36,12 +34,8 @@ namespace UnityEngine {
 		public static float time { get; private set; }
 		public static float deltaTime { get { return frameStep; } }
 		public static float fixedDeltaTime = frameStep;
-		public static float timeScale = 1f;
-		public static int frameCount { get; private set; }
-		public static float realtimeSinceStartup { get { return time; } }
 		internal static void Advance() {
 			time += frameStep;
-			frameCount++;
 		}
 	}
 
@@ -49,7 +43,6 @@ namespace UnityEngine {
 		// the host prints each line; tests read them
 		public static Action<string> logged = Console.WriteLine;
 		public static void Log(object message) { logged(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { logged("Warning: " + message); }
 		public static void LogError(object message) { logged("Error: " + message); }
 		public static void LogException(Exception exception) { logged("Exception: " + exception); }
 	}

@@ -12,7 +12,6 @@ public class VoiceChatPacket {
 	public string NetworkId;
 	public int SampleSize;
 	public int Frequency;
-	public ulong PacketId;
 }
 
 public class VoiceChatRecorder : MonoBehaviour {
@@ -25,7 +24,6 @@ public class VoiceChatRecorder : MonoBehaviour {
 	}
 	// the game's own addition: the push-to-talk button is held
 	public bool voiceButtonIsDown;
-	public bool IsRecording { get { return false; } }
 }
 
 public class VoiceChatNetworkProxy : MonoBehaviour {
