@@ -1,5 +1,5 @@
 // The start: does Unity's part and no more. It builds the scene, runs the engine loop and, between
-// frames, carries out the typed commands of ../shared/DESIGN.md's table, printing what they show.
+// frames, carries out the typed commands of the README's table, printing what they show.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -40,6 +40,7 @@ public class GameHost {
 			case "type": GUI.Type(int.Parse(words[1]), rest.Substring(words[1].Length).Trim()); break;
 			case "slide": GUI.Slide(int.Parse(words[1]), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+			case "move": VehicleManager.currentFPSPlayer.transform.position = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture)); break;
 			case "send": Send(words[1], words[2], words.Skip(3).ToArray()); break;
 			case "set": Set(words[1], rest.Substring(words[1].Length).Trim()); break;
 			case "msg": Msg(int.Parse(words[1]), words[2], words.Skip(3).ToArray()); break;

@@ -78,10 +78,21 @@ public static class Scene {
 		coins.GetComponent<PremiumCurrencyObjects>().premiumCurrencyObjectProfiles = Enumerable.Range(0, 4).Select(i => new PremiumCurrencyObjectProfile {
 			_currencyTypeID = i, amountLabel = Label(coins, "amount" + i), bonusLabel = Label(coins, "bonus" + i), originalLabel = Label(coins, "original" + i), costLabel = Label(coins, "cost" + i)
 		}).ToArray();
-		// the soldier is the player the code finds by tag, carrying the weapon manager
-		GameObject soldier = roots.First(r => r.name == "VehicleManager").transform.Find("soldierFPSPlayer").gameObject;
-		soldier.tag = "Player";
-		Child(soldier, "WeaponManager").gameObject.tag = "WeaponManager";
+		// the soldier is the player the code finds by tag; the soldier and the helicopter each carry a weapon manager
+		VehicleManager vehicles = roots.First(r => r.name == "VehicleManager").GetComponent<VehicleManager>();
+		vehicles.soldierFPSPlayer.tag = "Player";
+		foreach (GameObject player in new[] { vehicles.soldierFPSPlayer, vehicles.helicopterFPSPlayer }) Child(player, "WeaponManager").gameObject.tag = "WeaponManager";
+		// the inspector's UI colours
+		UIColorManager colors = roots.First(r => r.name == "UIColorManager").GetComponent<UIColorManager>();
+		colors.lightRed = new Color(1f, 0.5f, 0.5f);
+		colors.lightGreen = new Color(0.5f, 1f, 0.5f);
+		colors.lightBlue = new Color(0.5f, 0.75f, 1f);
+		// the UI camera that NGUI handles its input with
+		GameObject uiCamera = new GameObject("UICamera");
+		uiCamera.SetActive(false);
+		uiCamera.AddComponent<Camera>();
+		uiCamera.AddComponent<UICamera>();
+		roots.Add(uiCamera);
 		// what shows only when the code opens it starts hidden
 		roots.First(r => r.name == "ExitManager").GetComponent<ExitManager>().optionalForceClose.SetActive(false);
 		roots.First(r => r.name == "MenuManager").GetComponent<MenuManager>().popUpUI.SetActive(false);
@@ -252,7 +263,7 @@ public static class Scene {
 		return item;
 	}
 
-	// the map's world objects, placed as a map would place them around where the player starts
+	// the map's world objects, placed as a map would place them around where the player starts; the goal 30 ahead
 	static GameObject World(KeyManager keys) {
 		GameObject world = new GameObject("World");
 		world.SetActive(false);
@@ -262,7 +273,10 @@ public static class Scene {
 		VehicleEntrancePoint helicopter = Child(world, "HelicopterPoint").gameObject.AddComponent<VehicleEntrancePoint>();
 		helicopter.transform.position = new Vector3(-5, 0, 0);
 		Fill(helicopter);
-		Child(world, "Door1").position = new Vector3(10, 0, 0);
+		Child(world, "Door1").gameObject.AddComponent<DoorController>().transform.position = new Vector3(10, 0, 0);
+		GameObject goal = Child(world, "Goal").gameObject;
+		goal.AddComponent<WinGame>();
+		goal.AddComponent<TriggerNear>().transform.position = new Vector3(0, 0, 30);
 		KeyController key = Child(world, "Key1").gameObject.AddComponent<KeyController>();
 		keys.keys = new[] { new DoorKey { keyObject = key, keyIdentifier = KeyManager.KeyIdentifier.Gold } };
 		return world;

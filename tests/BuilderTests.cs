@@ -43,6 +43,7 @@ public class BuilderTests {
 
 		Assert.True(GameManager.isEditorServer);
 		Assert.Equal("b1", GameManager.instance.netRooms[0].connection.room.id);
+		Assert.Equal("EditorV1009", GameManager.instance.netRooms[0].connection.room.roomType);
 		Assert.NotNull(BuilderManager.instance);
 	}
 
@@ -62,6 +63,7 @@ public class BuilderTests {
 		run.Run("send BuilderManager SetBuilderModeEdit", "send Builder/BuilderListWin/targetParent/7 OnClick", "frames 1");
 		Assert.Equal(7, BuilderManager.instance.selectedObjectID);
 		Assert.Equal("House", BuilderEditWin.instance.nameInput.value);
+		Assert.True(BuilderManager.instance.editGizmo.activeSelf);
 
 		run.Run("msg 0 AY l:7 s:Barn", "msg 0 AX l:7 5 0 5", "msg 0 AZ l:7 true", "msg 0 BF l:7 3", "msg 0 d l:7 false", "frames 1");
 		Assert.Equal("Barn", BuilderEditWin.instance.nameInput.value);

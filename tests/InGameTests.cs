@@ -44,8 +44,7 @@ public class InGameTests {
 	[Fact]
 	public void YourMovesAndStateAreSentWhileDeployed() {
 		HostRun run = HostRun.Deployed();
-		VehicleManager.currentFPSPlayer.transform.position = new Vector3(3, 4, 5);
-		List<string> sent = run.Run("frames 5", "sent");
+		List<string> sent = run.Run("move 3 4 5", "frames 5", "sent");
 
 		Assert.Contains("sent ServerV1009 r1: 0 3 4 5 0 0 0 0", sent);
 		Assert.DoesNotContain("sent ServerV1009 r1: 0 3 4 5 0 0 0 0", run.Run("frames 5", "sent"));
@@ -58,8 +57,9 @@ public class InGameTests {
 			HostRun.Bob, "msg 0 4 s:simplebob hi", "frames 2", "screen");
 
 		Assert.Contains("sent ServerV1009 r1: 4 hello", output);
-		Assert.Contains(output, line => line.Contains("chatTextLines") && line.EndsWith("Guest1: [-]hello"));
-		Assert.Contains(output, line => line.Contains("chatTextLines") && line.EndsWith("bob: [-]hi"));
+		// you in light blue, the other team in light red
+		Assert.Contains(output, line => line.Contains("chatTextLines") && line.EndsWith("[80BFFF]Guest1: [-]hello"));
+		Assert.Contains(output, line => line.Contains("chatTextLines") && line.EndsWith("[FF8080]bob: [-]hi"));
 	}
 
 	[Fact]
@@ -67,6 +67,7 @@ public class InGameTests {
 		HostRun run = HostRun.Deployed();
 		run.Run("msg 0 BB 60", "frames 2");
 		Assert.Equal(60, GlobalPlayerHealth.hitPoints);
+		Assert.Equal("60%", HUDManager.instance.holoHUDView.healthSmall.text);
 
 		run.Run(HostRun.Bob, "msg 0 BQ s:simplebob 1 0 0 0 s:Guest1 0 1 0 0 s: s:", "frames 2");
 		Assert.False(GameManager.instance.playerIsAlive);
@@ -111,10 +112,7 @@ public class InGameTests {
 	[Fact]
 	public void ReachingTheGoalWinsAndGoesToDeploy() {
 		HostRun run = HostRun.Deployed();
-		GameObject goal = new GameObject("Goal");
-		goal.AddComponent<WinGame>();
-		goal.AddComponent<TriggerNear>();
-		run.Run("frames 30");
+		run.Run("move 0 0 29", "wait 2");
 		Assert.Equal(GameManagerMenu.DisplayScreenTypes.WinScreen, GameManagerMenu.thisInstance.displayScreenType);
 
 		run.Run("click GO TO DEPLOY", "frames 2");

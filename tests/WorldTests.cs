@@ -34,8 +34,7 @@ public class WorldTests {
 
 		run.Run("send " + Zombie + " Trigger Medium true", "wait 2");
 		Assert.Equal(AINPCInteractiveBase.NPCActionState.CHASEPLAYER, zombie.currentActionState);
-		VehicleManager.currentFPSPlayer.transform.position = new Vector3(0, 0, 60);
-		run.Run("wait 2");
+		run.Run("move 0 0 60", "wait 2");
 		Assert.Equal(AINPCInteractiveBase.NPCActionState.RETURNTOSPAWN, zombie.currentActionState);
 	}
 
@@ -53,8 +52,7 @@ public class WorldTests {
 
 		run.Run("msg 0 K s:simplebob 0 0 0 0 s:" + Zombie + " s: s:", "frames 2");
 		Assert.False(zombie.gameObject.activeSelf);
-		VehicleManager.currentFPSPlayer.transform.position = new Vector3(0, 0, -100);
-		run.Run("wait 15");
+		run.Run("move 0 0 -100", "wait 15");
 		Assert.True(zombie.gameObject.activeSelf);
 		Assert.Equal(zombie.maximumHitPoints, zombie.hitPoints);
 	}
@@ -69,8 +67,7 @@ public class WorldTests {
 		Assert.Equal("ItemAntibiotics(Clone)", point.itemGameObject.name);
 		Assert.Equal("Antibiotics", point.itemGameObject.transform.Find("NameTag").GetComponent<TextMesh>().text);
 
-		VehicleManager.currentFPSPlayer.transform.position = new Vector3(0, 0, 8);
-		Assert.Contains("sent ServerV1009 r1: S i0|0|10", run.Run("wait 2", "sent"));
+		Assert.Contains("sent ServerV1009 r1: S i0|0|10", run.Run("move 0 0 8", "wait 2", "sent"));
 		run.Run("msg 0 BJ s:Guest1 s:i0|0|10 true", "frames 2");
 		Assert.True(point.itemPickedUp);
 		Assert.True(point.itemGameObject == null);
@@ -82,7 +79,7 @@ public class WorldTests {
 		run.Run("wait 3", "sent");
 		Assert.Single(run.output, line => line == "sent ServerV1009 r1: AC v-5|0|0 2");
 
-		run.Run("msg 0 AU s:Guest1 s:v-5|0|0 2", "frames 2");
+		Assert.DoesNotContain(run.Run("msg 0 AU s:Guest1 s:v-5|0|0 2", "frames 2"), line => line.StartsWith("Exception"));
 		Assert.Equal(VehicleManager.VehicleTypes.Helicopter, VehicleManager.currentVehicleType);
 		Assert.Same(VehicleManager.thisInstance.helicopterFPSPlayer, VehicleManager.currentFPSPlayer);
 		Assert.Contains("sent ServerV1009 r1: AD", run.Run("send GameManager ExitVehicle", "sent"));
@@ -95,6 +92,10 @@ public class WorldTests {
 
 		Assert.Contains("sent ServerV1009 r1: 10 Door1", sent);
 		Assert.Contains("sent ServerV1009 r1: 11 Key1", sent);
-		Assert.Contains("Error: SendMessage OpenDoor has no receiver! (Door1)", run.Run("msg 0 10 s:Door1", "frames 1"));
+		GameObject door = GameObject.Find("Door1"), key = GameObject.Find("Key1");
+		run.Run("msg 0 10 s:Door1", "msg 0 11 s:Key1", "frames 1");
+		Assert.False(door.activeSelf);
+		Assert.False(key.activeSelf);
+		Assert.True(KeyManager.keyOwnership[(int)KeyManager.KeyIdentifier.Gold]);
 	}
 }

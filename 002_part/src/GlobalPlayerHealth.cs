@@ -31,10 +31,13 @@ public class GlobalPlayerHealth : MonoBehaviour {
 
 	public void SetHealth (int passedHealth) {
 		hitPoints = Mathf.Clamp(passedHealth, 0, maxHitPoints);
+		if (HUDManager.instance != null) {
+			HUDManager.instance.SetHealth(hitPoints.ToString());
+		}
 	}
 
 	public void SpawnPlayer () {
-		hitPoints = maxHitPoints;
+		SetHealth(maxHitPoints);
 		isAlive = true;
 		GameManager.instance.PlayerHasRespawned();
 	}
@@ -44,7 +47,7 @@ public class GlobalPlayerHealth : MonoBehaviour {
 			return;
 		}
 		isAlive = false;
-		hitPoints = 0;
+		SetHealth(0);
 		GameManager.instance.SendMessage("SetVehicleType", VehicleManager.VehicleTypes.None);
 		GameManager.instance.SetDeadControls();
 		SetGlobalMenuPosition();

@@ -1,7 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Marks a key's object; KeyManager reads only its name.
+/// A key's object; KeyManager registers it by name. Collecting it owns its colour and hides it.
 /// </summary>
 public class KeyController : MonoBehaviour {
+
+	public void CollectCard () {
+		KeyManager.keyOwnership[(int)KeyManager.GetKey(name).keyIdentifier] = true;
+		gameObject.SetActive(false);
+	}
 }

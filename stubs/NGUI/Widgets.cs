@@ -68,6 +68,11 @@ public class UICamera : MonoBehaviour {
 	}
 	public static Camera currentCamera;
 	public static MouseOrTouch currentTouch = new MouseOrTouch();
+
+	// NGUI handles each frame's input with the UI camera: the clicks it hands on see it as currentCamera
+	void Update() {
+		currentCamera = GetComponent<Camera>();
+	}
 }
 
 public static class NGUITools {
