@@ -97,7 +97,7 @@ public class GameServerTests {
 	}
 
 	[Fact]
-	public void ExitingShowsNoAdAndQuits() {
+	public void ForceCloseQuitsWhenNoAdLoads() {
 		HostRun run = new HostRun();
 		run.Run("frames 2", "send MenuTargets ExitConfirm", "frames 1", "send ExitManager ForceClose", "frames 1");
 

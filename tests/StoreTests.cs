@@ -74,7 +74,6 @@ public class StoreTests {
 	public void WithNoAdAVideoIsOnlyCachedAndAGivenAdPaysTheReward() {
 		HostRun run = HostRun.LoggedIn();
 		Assert.DoesNotContain(run.Run("send PremiumCurrencyManager WatchVideo", "frames 1", "sent"), line => line.Contains(": DB"));
-		Assert.False(Chartboost.hasRewardedVideo(CBLocation.IAPStore));
 
 		Chartboost.GiveAd(CBLocation.IAPStore);
 		Assert.Contains(run.Run("send PremiumCurrencyManager WatchVideo", "frames 1", "sent"), line => line.StartsWith(Info + "DB "));

@@ -20,12 +20,7 @@ public class GameSoundManager : MonoBehaviour {
 	public static void PlaySound (string passedSongName, float passedVolume) {
 		isInPlayMode = true;
 		if (instance != null && instance.musicSource != null) {
-			instance.musicSource.clip = Resources.Load(passedSongName) as AudioClip;
-			if (instance.musicSource.clip == null) {
-				// No music ships here: a blank clip stands for the song
-				instance.musicSource.clip = new AudioClip();
-				instance.musicSource.clip.name = passedSongName;
-			}
+			instance.musicSource.clip = Resources.Load(passedSongName, typeof(AudioClip)) as AudioClip;
 			instance.musicSource.volume = passedVolume;
 			instance.musicSource.loop = true;
 			instance.musicSource.Play();

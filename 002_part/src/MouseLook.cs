@@ -63,7 +63,7 @@ public class MouseLook : MonoBehaviour {
 	
 	void Start ()
 	{
-		// The controller type is fixed to touch here, so the Desktop branch below never sets
+		// The controller type is fixed to touch here, so the Mouse branch below never sets
 		// mouseLocked and no rotation is written unless something else sets it.
 		playerControllerType = GameManager.ControllerTypes.TouchOrUnityRemote;
 		

@@ -15,7 +15,7 @@ namespace ChartboostSDK {
 		public override string ToString() { return name; }
 	}
 
-	public enum CBImpressionError { Internal, NoAdFound, TooManyConnections, NetworkFailure }
+	public enum CBImpressionError { NoAdFound }
 
 	public static class Chartboost {
 		static readonly HashSet<CBLocation> rewardedVideos = new HashSet<CBLocation>();

@@ -5,8 +5,8 @@ using System.Linq;
 using UnityEngine;
 
 namespace DG.Tweening {
-	public enum LogBehaviour { Default, Verbose, ErrorsOnly }
-	public enum Ease { Unset, Linear, InOutQuad, OutQuad }
+	public enum LogBehaviour { ErrorsOnly }
+	public enum Ease { Linear }
 	public delegate void TweenCallback();
 
 	public class Tweener {

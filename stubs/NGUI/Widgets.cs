@@ -62,7 +62,7 @@ public class UIRoot : MonoBehaviour {
 }
 
 public class UICamera : MonoBehaviour {
-	public enum ClickNotification { None, Always, BasedOnDelta }
+	public enum ClickNotification { None, Always }
 	public class MouseOrTouch {
 		public ClickNotification clickNotification = ClickNotification.Always;
 	}

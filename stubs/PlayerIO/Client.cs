@@ -26,14 +26,14 @@ namespace PlayerIOClient {
 			string usernameError = string.IsNullOrEmpty(username) ? "Username is required" : GameServer.users.ContainsKey(username) ? "Username already taken" : null;
 			string passwordError = string.IsNullOrEmpty(password) ? "Password is required" : null;
 			if (usernameError != null || passwordError != null) {
-				GameServer.Later(() => errorCallback(new PlayerIORegistrationError(usernameError ?? passwordError, usernameError, passwordError, null)));
+				GameServer.Later(() => errorCallback(new PlayerIORegistrationError(usernameError ?? passwordError)));
 				return;
 			}
 			GameServer.users[username] = new GameServer.User { username = username, password = password, email = email };
 			GameServer.Later(() => successCallback(new Client("simple" + username)));
 		}
 		public void SimpleRecoverPassword(string gameId, string usernameOrEmail, Callback successCallback, Callback<PlayerIOError> errorCallback) {
-			bool known = GameServer.users.Values.Any(u => string.Equals(u.username, usernameOrEmail, StringComparison.OrdinalIgnoreCase) || string.Equals(u.email, usernameOrEmail, StringComparison.OrdinalIgnoreCase));
+			bool known = GameServer.users.Values.Any(u => string.Equals(u.username, usernameOrEmail, StringComparison.OrdinalIgnoreCase) || (!string.IsNullOrEmpty(u.email) && string.Equals(u.email, usernameOrEmail, StringComparison.OrdinalIgnoreCase)));
 			if (known) GameServer.Later(() => successCallback());
 			else GameServer.Later(() => errorCallback(new PlayerIOError(ErrorCode.UnknownUser, "Unknown user: " + usernameOrEmail)));
 		}

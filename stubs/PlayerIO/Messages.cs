@@ -42,11 +42,6 @@ namespace PlayerIOClient {
 	}
 
 	public class PlayerIORegistrationError : PlayerIOError {
-		public string UsernameError, PasswordError, EmailError;
-		public PlayerIORegistrationError(string message, string usernameError, string passwordError, string emailError) : base(ErrorCode.InvalidRegistrationData, message) {
-			UsernameError = usernameError;
-			PasswordError = passwordError;
-			EmailError = emailError;
-		}
+		public PlayerIORegistrationError(string message) : base(ErrorCode.InvalidRegistrationData, message) { }
 	}
 }

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 
 namespace Unibill {
-	public enum UnibillState { SUCCESS, SUCCESS_WITH_ERRORS, CRITICAL_ERROR }
+	public enum UnibillState { SUCCESS }
 
 	public class PurchasableItem {
 		public string Id { get; private set; }
@@ -21,7 +21,7 @@ namespace Unibill {
 }
 
 namespace Unibill.Impl {
-	public enum BillingPlatform { GooglePlay, AmazonAppstore, AppleAppStore, MacAppStore, WindowsPhone8, Windows8_1, UnityEditor }
+	public enum BillingPlatform { GooglePlay, AmazonAppstore }
 }
 
 public static class Unibiller {

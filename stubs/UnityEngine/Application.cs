@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Application, Screen, SystemInfo, QualitySettings, RenderSettings, Shader,
 // Physics and Resources: plain holders of the values the scripts set and read. Quit ends the host's
-// run; Raycast hits nothing; Resources.Load reads from the game's Resources/ folder, else null.
+// run; Raycast hits nothing; Resources.Load reads from the game's Resources/ folder, else null (a
+// clip is a blank one).
 using System;
 using System.IO;
 
@@ -94,6 +95,12 @@ namespace UnityEngine {
 		public static Object Load(string path) {
 			string file = Path.Combine(folder, path + ".txt");
 			return File.Exists(file) ? new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(file) } : null;
+		}
+		// no sound ships: a clip asked for is a blank one named after it
+		public static Object Load(string path, Type type) {
+			Object loaded = Load(path);
+			if (loaded == null && type == typeof(AudioClip)) return new AudioClip { name = path };
+			return type.IsInstanceOfType(loaded) ? loaded : null;
 		}
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}

@@ -80,9 +80,8 @@ namespace UnityEngine {
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 		public void PlayOneShot(AudioClip passedClip) { }
 		public void PlayOneShot(AudioClip passedClip, float volumeScale) { }
 	}
@@ -103,9 +102,8 @@ namespace UnityEngine {
 	}
 
 	public class Animation : Behaviour {
-		public string playing { get; private set; }
-		public bool Play(string animationName) { playing = animationName; return true; }
-		public void CrossFade(string animationName) { playing = animationName; }
+		public bool Play(string animationName) { return true; }
+		public void CrossFade(string animationName) { }
 	}
 
 	public class Terrain : Behaviour {

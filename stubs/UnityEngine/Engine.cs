@@ -21,7 +21,7 @@ namespace UnityEngine {
 		class PendingInvoke {
 			public MonoBehaviour owner;
 			public string methodName;
-			public float time, repeatRate;
+			public float time;
 		}
 
 		// a prefab is an asset: out of the scene, its scripts asleep, until it is instantiated
@@ -139,7 +139,7 @@ namespace UnityEngine {
 				if (wasActive && b.enabled && awoken.Contains(b)) Call(b, "OnDisable", null, false);
 				if (awoken.Contains(b)) Call(b, "OnDestroy", null, false);
 				StopCoroutines(b);
-				CancelInvoke(b, null);
+				invokes.RemoveAll(i => i.owner == b);
 				awoken.Remove(b);
 				started.Remove(b);
 			}
@@ -186,15 +186,13 @@ namespace UnityEngine {
 		}
 
 		// --- Invoke ---
-		internal static void AddInvoke(MonoBehaviour b, string methodName, float delay, float repeatRate) {
-			invokes.Add(new PendingInvoke { owner = b, methodName = methodName, time = Time.time + delay, repeatRate = repeatRate });
+		internal static void AddInvoke(MonoBehaviour b, string methodName, float delay) {
+			invokes.Add(new PendingInvoke { owner = b, methodName = methodName, time = Time.time + delay });
 		}
-		internal static void CancelInvoke(MonoBehaviour b, string methodName) { invokes.RemoveAll(i => i.owner == b && (methodName == null || i.methodName == methodName)); }
 		static void RunInvokes() {
 			foreach (PendingInvoke i in invokes.ToArray()) {
 				if (i.time > Time.time + 1e-4f || !invokes.Contains(i)) continue;
-				if (i.repeatRate > 0f) i.time += i.repeatRate;
-				else invokes.Remove(i);
+				invokes.Remove(i);
 				// an Invoke fires on an inactive object too, as in Unity
 				if (!i.owner.destroyed) StartRoutine(i.owner, Call(i.owner, i.methodName, null, false));
 			}

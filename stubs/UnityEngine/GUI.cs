@@ -17,7 +17,7 @@ namespace UnityEngine {
 	public sealed class GUILayoutOption {
 	}
 
-	public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, KeyDown, KeyUp, ScrollWheel, Repaint, Layout }
+	public enum EventType { KeyDown, Repaint }
 	public class Event {
 		public EventType type = EventType.Repaint;
 		public KeyCode keyCode;

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.Input, Time and Debug: keys, buttons and axes that the host sets for one
-// frame; game time that advances by a fixed step each frame; log lines printed to the console.
+// Stand-in for UnityEngine.Input, Time and Debug: keys that the host sets for one frame, no button or
+// axis held; game time that advances by a fixed step each frame; log lines printed to the console.
 using System;
 using System.Collections.Generic;
 
@@ -8,25 +8,19 @@ namespace UnityEngine {
 
 	public static class Input {
 		internal static readonly HashSet<KeyCode> keyDown = new HashSet<KeyCode>();
-		static readonly HashSet<string> buttons = new HashSet<string>();
-		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static Vector3 mousePosition;
 		public static int touchCount;
 
 		// the host's side: down for the next frame
 		public static void PressKey(KeyCode key) { keyDown.Add(key); }
-		public static void PressButton(string buttonName) { buttons.Add(buttonName); }
-		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 		internal static void EndFrame() {
 			keyDown.Clear();
-			buttons.Clear();
-			axes.Clear();
 		}
 
 		public static bool GetKeyDown(KeyCode key) { return keyDown.Contains(key); }
 		public static bool GetKeyDown(string keyName) { return Enum.TryParse(keyName, true, out KeyCode key) && keyDown.Contains(key); }
-		public static bool GetButton(string buttonName) { return buttons.Contains(buttonName); }
-		public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float value) ? value : 0f; }
+		public static bool GetButton(string buttonName) { return false; }
+		public static float GetAxis(string axisName) { return 0f; }
 	}
 
 	public static class Time {

@@ -15,7 +15,6 @@ namespace UnityEngine {
 			get { return parentTransform; }
 			set { SetParent(value, true); }
 		}
-		public void SetParent(Transform passedParent) { SetParent(passedParent, true); }
 		public void SetParent(Transform passedParent, bool worldPositionStays) {
 			Vector3 worldPosition = position;
 			Quaternion worldRotation = rotation;

@@ -3,7 +3,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum VoiceChatCompression : byte { Raw, RawZlib, Alaw, AlawZlib, Speex }
+// sent as its number, 4
+public enum VoiceChatCompression : byte { Speex = 4 }
 
 public class VoiceChatPacket {
 	public VoiceChatCompression Compression;
