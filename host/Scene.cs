@@ -78,7 +78,8 @@ public static class Scene {
 		coins.GetComponent<PremiumCurrencyObjects>().premiumCurrencyObjectProfiles = Enumerable.Range(0, 4).Select(i => new PremiumCurrencyObjectProfile {
 			_currencyTypeID = i, amountLabel = Label(coins, "amount" + i), bonusLabel = Label(coins, "bonus" + i), originalLabel = Label(coins, "original" + i), costLabel = Label(coins, "cost" + i)
 		}).ToArray();
-		// the soldier is the player the code finds by tag; the soldier and the helicopter each carry a weapon manager
+		// the soldier is the player the code finds by tag; it and the helicopter each carry a weapon
+		// manager
 		VehicleManager vehicles = roots.First(r => r.name == "VehicleManager").GetComponent<VehicleManager>();
 		vehicles.soldierFPSPlayer.tag = "Player";
 		foreach (GameObject player in new[] { vehicles.soldierFPSPlayer, vehicles.helicopterFPSPlayer }) Child(player, "WeaponManager").gameObject.tag = "WeaponManager";
@@ -263,7 +264,8 @@ public static class Scene {
 		return item;
 	}
 
-	// the map's world objects, placed as a map would place them around where the player starts; the goal 30 ahead
+	// the map's world objects, placed as a map would place them around where the player starts, and
+	// the goal 30 ahead
 	static GameObject World(KeyManager keys) {
 		GameObject world = new GameObject("World");
 		world.SetActive(false);

@@ -69,7 +69,8 @@ public class UICamera : MonoBehaviour {
 	public static Camera currentCamera;
 	public static MouseOrTouch currentTouch = new MouseOrTouch();
 
-	// NGUI handles each frame's input with the UI camera: the clicks it hands on see it as currentCamera
+	// NGUI handles each frame's input with the UI camera: the clicks it hands on see it as the
+	// currentCamera
 	void Update() {
 		currentCamera = GetComponent<Camera>();
 	}
