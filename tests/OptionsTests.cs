@@ -142,6 +142,29 @@ public class EnvironmentTests {
 	}
 
 	[Fact]
+	public void AFarRendererIsHiddenAndTheWaterFollowsTheAdvancedSetting() {
+		HostRun run = new HostRun();
+		new GameObject("Camera", typeof(Camera)).tag = "MainCamera";
+		GameObject far = new GameObject("Far", typeof(MeshRenderer));
+		far.transform.position = new Vector3(0, 0, 300);
+		far.AddComponent<RendererVisibilityController>();
+		GameObject water = new GameObject("Water"), low = new GameObject("Low"), high = new GameObject("High");
+		WaterAdvancedQualityController waterQuality = water.AddComponent<WaterAdvancedQualityController>();
+		waterQuality.lowQualityWater = low;
+		waterQuality.highQualityWater = high;
+		GameManager.allowEffectAdvancedWater = true;
+		run.Run("frames 1");
+		Assert.False(far.GetComponent<MeshRenderer>().enabled);
+		Assert.True(high.activeSelf);
+		Assert.False(low.activeSelf);
+
+		GameManager.allowEffectAdvancedWater = false;
+		run.Run("frames 1");
+		Assert.False(high.activeSelf);
+		Assert.True(low.activeSelf);
+	}
+
+	[Fact]
 	public void SceneHelpersDetachActivateAndExpire() {
 		HostRun run = new HostRun();
 		GameObject holder = new GameObject("Holder");

@@ -74,6 +74,13 @@ public class WorldTests {
 	}
 
 	[Fact]
+	public void AnItemPickedUpBeforeItsTypeArrivedRespawns() {
+		HostRun run = HostRun.Deployed();
+		run.Run("move 0 0 8", "wait 2", "msg 0 BJ s:Guest1 s:i0|0|10 true", "frames 2", "move 0 0 0", "sent");
+		Assert.Contains("sent ServerV1009 r1: T i0|0|10", run.Run("wait 125", "sent"));
+	}
+
+	[Fact]
 	public void TheHelicopterIsAskedForOncePerEntryOnFoot() {
 		HostRun run = HostRun.Deployed();
 		run.Run("wait 3", "sent");

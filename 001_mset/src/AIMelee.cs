@@ -283,7 +283,7 @@ public class AIMelee : AINPCInteractiveBase
         myRigidbody.rotation = Quaternion.Slerp(myRigidbody.rotation, Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed * Time.deltaTime);
 
         // distanceFromTarget is from the last timed check.
-        if (distanceFromTarget > 1) SetActionState(NPCActionState.CHASEPLAYER);
+        if (distanceFromTarget > attackDistance) SetActionState(NPCActionState.CHASEPLAYER);
 
         if (Time.time > nextAllowedAttackTime)
         {
@@ -323,7 +323,7 @@ public class AIMelee : AINPCInteractiveBase
         {
             Debug.Log("passedAudio = " + passedAudio);
             currentAudio = passedAudio;
-            audio.enabled = !passedAudio;
+            audio.enabled = passedAudio;
             if (passedAudio) audio.Play();
         }
     }

@@ -193,7 +193,7 @@ public class DayAndNight : MonoBehaviour
 		}
 		if(mset.SkyManager.Get().GlobalSky != null)
 		{
-			mset.SkyManager.Get().GlobalSky.MasterIntensity = 1.0f;
+			mset.SkyManager.Get().GlobalSky.MasterIntensity = previousTargetIntensity;
 			mset.SkyManager.Get().GlobalSky.Apply();
 		}
 		
@@ -224,15 +224,13 @@ public class DayAndNight : MonoBehaviour
 	
 	void OnDestroy()
 	{
-		// Shadow quality is only unsubscribed when a vehicle manager exists, though Start
-		// subscribes without needing one.
 		if(VehicleManager.thisInstance != null)
 		{
 			VehicleManager.UpdateCameraSelectedEvent -= UpdateCameraReference;
-			if(QualityManager.instance != null)
-			{
-				QualityManager.UpdateShadowQualityEvent -= UpdateShadowQuality;
-			}
+		}
+		if(QualityManager.instance != null)
+		{
+			QualityManager.UpdateShadowQualityEvent -= UpdateShadowQuality;
 		}
 	}
 	

@@ -40,9 +40,9 @@ public static KeyManager thisInstance;
 		_keys = new Dictionary<string, DoorKey>();	
 		for(int i = 0; i < keys.Length; i++)
 		{
-			keys[i].name = keys[i].keyObject.name;
-			if (keys[i] != null && !_keys.ContainsKey(keys[i].name))
+			if (keys[i] != null && keys[i].keyObject != null && !_keys.ContainsKey(keys[i].keyObject.name))
 			{
+				keys[i].name = keys[i].keyObject.name;
 				_keys.Add(keys[i].name, keys[i]);	 
 			}
 		}

@@ -20,8 +20,8 @@ public class LoadSunshine : MonoBehaviour {
 			if(prefabToLoad != null)
 			{
 				loadedPrefab = Instantiate(prefabToLoad) as GameObject;
+				loadedPrefab.transform.parent = gameObject.transform;
 			}
-			loadedPrefab.transform.parent = gameObject.transform;
 			isLoaded = true;
 		}
 		else

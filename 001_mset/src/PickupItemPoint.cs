@@ -186,15 +186,15 @@ public class PickupItemPoint : MonoBehaviour {
 
 	/// <summary>
 	/// Marks the item taken whatever the argument is. Only true forwards the type to WeaponManager.
-	/// Both paths destroy the prop and start the respawn timer, but only if a prop exists.
+	/// Both paths destroy the prop if one exists and start the respawn timer.
 	/// </summary>
 	public void SetItemPickedUp(bool passedItemIsPickedUp) {
 		itemPickedUp = true;
 		if(passedItemIsPickedUp) {
 			if(itemGameObject != null) {
 				Destroy(itemGameObject);
-				itemDestroyedAtTime = Time.time;
 			}
+			itemDestroyedAtTime = Time.time;
 			if(itemType != null && GameObject.Find("WeaponManager")) {
 				weaponManager = GameObject.Find("WeaponManager");
 				weaponManager.SendMessage("PickupWeapon",itemType);
@@ -202,8 +202,8 @@ public class PickupItemPoint : MonoBehaviour {
 		} else {
 			if(itemGameObject != null) {
 				Destroy(itemGameObject);
-				itemDestroyedAtTime = Time.time;
 			}
+			itemDestroyedAtTime = Time.time;
 		}
 	}
 

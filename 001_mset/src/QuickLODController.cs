@@ -53,12 +53,12 @@ public class QuickLODController : MonoBehaviour {
 				if(lod0.enabled || !lod1.enabled) {
 					lod0.enabled = false;
 					lod1.enabled = true;
-					// In the lod1 band the weapon shows only within a third of the see distance.
-					if(dist > GameManager.playerSeeDistance / 3) {
-						weaponLod0.enabled = false;
-					} else {
-						weaponLod0.enabled = true;
-					}
+				}
+				// In the lod1 band the weapon shows only within a third of the see distance.
+				if(dist > GameManager.playerSeeDistance / 3) {
+					weaponLod0.enabled = false;
+				} else {
+					weaponLod0.enabled = true;
 				}
 			} else {
 				if(!lod0.enabled || lod1.enabled) {

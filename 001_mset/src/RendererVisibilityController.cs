@@ -16,6 +16,7 @@ public class RendererVisibilityController : MonoBehaviour {
         		player = objPlayer.transform;
 		}
 		
+		currentVisibility = renderer.enabled;
 		CheckVisibility();
 	}
 	
@@ -36,8 +37,7 @@ public class RendererVisibilityController : MonoBehaviour {
 	}
 	
 	void SetVisibility(bool passedVisibility) {
-		// The renderer is touched only on change. currentVisibility starts false, so an initial
-		// true is applied.
+		// The renderer is touched only on change. currentVisibility starts as the renderer's state.
 		if(currentVisibility != passedVisibility) {
 			currentVisibility = passedVisibility;
 			renderer.enabled = passedVisibility;

@@ -21,8 +21,10 @@ public class WaterAdvancedQualityController : MonoBehaviour {
 	void UpdateWater() {
 			if(cachedAllowEffectAdvancedWater) {
 				highQualityWater.SetActive(true);
+				lowQualityWater.SetActive(false);
 			} else {
 				highQualityWater.SetActive(false);
+				lowQualityWater.SetActive(true);
 			}
 		}
 }
