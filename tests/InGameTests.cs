@@ -89,10 +89,14 @@ public class InGameTests {
 		HostRun run = HostRun.InGame();
 		run.Run(HostRun.Bob, "msg 0 BS s:simplecarl 0 5 6 0 0 0 2 false 1 s: s: s: s:", "frames 2");
 		GameManager.players["simplecarl"].kills = 5;
-		List<string> screen = run.Run("send MenuTargets FinalScoreboard", "frames 1", "screen");
+		AssertCarlAboveBob(run.Run("send MenuTargets FinalScoreboard", "frames 1", "screen"));
 
 		Assert.Contains(ScoreboardProfiles.instance.enemyScoreboardProfilesByUserID.Keys, id => id == "simplebob");
 		Assert.Contains(ScoreboardProfiles.instance.allyScoreboardProfilesByUserID.Keys, id => id == "Guest1");
+		AssertCarlAboveBob(run.Run("send MenuTargets WinScreen", "frames 1", "screen"));
+	}
+
+	static void AssertCarlAboveBob(List<string> screen) {
 		int carl = screen.FindIndex(line => line.Contains("carl"));
 		int bob = screen.FindIndex(line => line.Contains("| bob"));
 		Assert.True(carl >= 0 && carl < bob);

@@ -73,6 +73,16 @@ public class OptionsTests {
 	}
 
 	[Fact]
+	public void AnAmazonDeviceOnTheGooglePlayBuildIsDetectedAndHasNoBloodToggle() {
+		HostRun run = new HostRun();
+		SystemInfo.deviceModel = "Amazon KFTT";
+		GameManager.instance.currentBuildTarget = GameManager.BuildTargetTypes.AndroidGooglePlay;
+		List<string> screen = run.Run("frames 2", "send MenuTargets GraphicsOptions", "frames 1", "screen");
+		Assert.Equal(GameManager.BuildTargetTypes.AndroidAmazon, GameManager._currentBuildTarget);
+		Assert.DoesNotContain("| Blood", screen);
+	}
+
+	[Fact]
 	public void TheControlsSetLookAndSensitivity() {
 		HostRun run = new HostRun();
 		run.Run("frames 2", "send MenuTargets Controls", "frames 1", "click #1", "slide 0 15", "frames 1");

@@ -36,7 +36,7 @@ public class QuickLODController : MonoBehaviour {
 			
 		    if(VehicleManager.currentFPSPlayer != null) {
 				dist = Vector3.Distance(VehicleManager.currentFPSPlayer.transform.position, transform.position);
-			} else {
+			} else if(target != null) {
 				// Falls back to the Player or TemporaryPlayer object found in Start.
 				dist = Vector3.Distance(target.transform.position, transform.position);
 			}

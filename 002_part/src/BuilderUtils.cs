@@ -50,7 +50,7 @@ public class BuilderUtils : MonoBehaviour
 	{
 		passedGameObject.layer = passedLayerInt;
 
-		if(passedGameObject.transform.childCount > 0)
+		if(setChildren && passedGameObject.transform.childCount > 0)
 		{
 			for(int i = 0; i < passedGameObject.transform.childCount; i++)
 			{
@@ -63,7 +63,7 @@ public class BuilderUtils : MonoBehaviour
 	{
 		passedGameObject.name = passedName;
 		
-		if(passedGameObject.transform.childCount > 0)
+		if(setChildren && passedGameObject.transform.childCount > 0)
 		{
 			for(int i = 0; i < passedGameObject.transform.childCount; i++)
 			{

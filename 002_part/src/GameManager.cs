@@ -2813,6 +2813,7 @@ public class GameManager : MonoBehaviour
 			
 		case ConnectionResultTypes.LoginConnectionFailedRetrying:
 			GameManagerMenu.thisInstance.loginTitleMessage = "Login has Failed - Retrying";
+			GameManagerMenu.thisInstance.loginAttempts++;
 			GameManagerMenu.thisInstance.displayScreenType = GameManagerMenu.DisplayScreenTypes.LoginFailedRetryingScreen;
 			Invoke("RestartLoginConnection", 10);
 			break;
@@ -2946,6 +2947,9 @@ public class GameManager : MonoBehaviour
 			Mesh meshClone = (Mesh)Instantiate(players[playerID].playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh);
 			
 			players[playerID].playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh = meshClone;
+			if(players[playerID].playerNetworkVehicleManager.characterLOD1Renderer != null) {
+				players[playerID].playerNetworkVehicleManager.characterLOD1Renderer.sharedMesh = (Mesh)Instantiate(players[playerID].playerNetworkVehicleManager.characterLOD1Renderer.sharedMesh);
+			}
 			
 			players[playerID].playerNetworkVehicleManager.playerID = playerID;
 			

@@ -238,9 +238,11 @@ public partial class GameManagerMenu : MonoBehaviour {
 
 		lastChatTime = Time.time;
 
-		string newString = str; 
+		// Only the name before ": " loses the markers, not the message.
+		string newString = str.Substring(0, str.IndexOf(": ")); 
 		newString = newString.Replace("simple", string.Empty);
 		newString = newString.Replace("kong", string.Empty);
+		newString += str.Substring(str.IndexOf(": "));
 
 		ChatEntry newEntry = new ChatEntry();
 		newEntry.text = newString;

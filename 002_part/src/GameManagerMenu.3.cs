@@ -31,9 +31,6 @@ public partial class GameManagerMenu : MonoBehaviour
 
 	private void GlobalFailedLoginRetryingScreen(int id)
 	{
-		// The counter is bumped inside the window callback, which IMGUI calls more than once per
-		// frame, so it grows with every GUI pass the window is drawn, not once per failed login.
-		loginAttempts++;
 		GUILayout.Label("Login Attempt #" + loginAttempts + " Failed, Retrying in 10 seconds");
 		GUI.DragWindow();
 	}

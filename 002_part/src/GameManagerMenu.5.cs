@@ -139,7 +139,7 @@ public partial class GameManagerMenu : MonoBehaviour
                     // When the room has no MapVersionNumber, the defaults apply. The version is
                     // stored as hundredths, so "105" displays as 1.05. A value that fails to parse
                     // leaves 0.
-                    float displayMapVersionNumber = 1.01f;
+                    float displayMapVersionNumber = 1.00f;
                     int convertedMapVersionNumber = 100;
 
                     if (details.RoomData.ContainsKey("MapVersionNumber") == true)

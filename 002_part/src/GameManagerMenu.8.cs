@@ -181,6 +181,8 @@ public partial class GameManagerMenu : MonoBehaviour
         {
             GUI.contentColor = Color.white;
         }
+        // Restarts the per-room numbering, so each room's player buttons count from 1.
+        listCounter = 0;
         GUILayout.BeginHorizontal("box");
         if (showButtons == true && listCounter < 8)
         {
@@ -217,8 +219,6 @@ public partial class GameManagerMenu : MonoBehaviour
         // Reset so the room's highlight colour does not tint the player rows.
         GUI.contentColor = Color.white;
 
-        // Restarts the per-room numbering, so each room's player buttons count from 1.
-        listCounter = 0;
         foreach (PlayerProfile playerProfile in passedTeamPlayersList)
         {
             listCounter += 1;

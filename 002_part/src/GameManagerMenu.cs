@@ -129,7 +129,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 	[System.NonSerialized] public string processingMessage = string.Empty;
 
 	[System.NonSerialized] public string processingMessageProgress = string.Empty;
-	private int loginAttempts = 0;
+	public int loginAttempts = 0;
 	
 	[System.NonSerialized] public bool showProcessingMessageProgress = false;
 

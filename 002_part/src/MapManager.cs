@@ -10,8 +10,8 @@ using System.Collections.Generic;
 public class MapManager : MonoBehaviour 
 {
 	/// <summary>
-	/// These are static and only ever appended to, so a second Start would add every profile to the
-	/// lists again. The dictionaries would just keep the newest profile for each ID.
+	/// These are static; Start clears the lists, so a second Start registers every profile once.
+	/// The dictionaries keep the newest profile for each ID.
 	/// </summary>
 	static public Dictionary<string, MapProfile> mapProfiles = new Dictionary<string, MapProfile>();
 	static public List<MapProfile> mapProfileList = new List<MapProfile>();
@@ -48,6 +48,8 @@ public class MapManager : MonoBehaviour
 	void Start () 
 	{ 
 		string tempMapID = string.Empty;
+		mapProfileList.Clear();
+		mapProfileListEdit.Clear();
 
         #region MapBuilder
         // "18" exists only in the builder registry. Looking it up with passedIsCustomMap false

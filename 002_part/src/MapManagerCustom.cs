@@ -26,6 +26,7 @@ public class MapManagerCustom : MonoBehaviour
     /// </summary>
     void Start () 
 	{ 
+		mapProfileList.Clear();
 		CreateMapProfile("Zombie Infested Mountains", "ZombieInfestedMountains", "Large", "ScaryNight", infestedMountainsSelectionIcon);
 		GetMapProfile("Zombie Infested Mountains").availableGameModesList.Add(GameManager.GameModeTypes.SurvivalMMO);
 		GetMapProfile("Zombie Infested Mountains").availableGameModesList.Add(GameManager.GameModeTypes.TDM);
@@ -88,7 +89,7 @@ public class MapManagerCustom : MonoBehaviour
 		mapProfile.availableMaxPlayersList.Add(8);
         mapProfile.availableMaxPlayersList.Add(16);
 
-        mapProfileList.Add(mapProfile);
+        mapProfileListEdit.Add(mapProfile);
         mapProfilesEdit[passedMapName] = mapProfile;
     }
 	

@@ -35,7 +35,7 @@ public class TriggerNear : MonoBehaviour {
 		// null if neither tag existed.
 		if(VehicleManager.currentFPSPlayer!=null){
 			dist=Vector3.Distance(VehicleManager.currentFPSPlayer.transform.position,transform.position);
-		}else{
+		}else if(target!=null){
 			dist=Vector3.Distance(target.transform.position,transform.position);
 
 		}

@@ -22,8 +22,7 @@ public class VideoManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The index is not clamped; stepping past either end makes the label update index out of
-	/// range.
+	/// The QualityManager setter wraps the index, so stepping past either end goes to the other.
 	/// </summary>
 	public void DecreaseShaderQuality(){
 		QualityManager.shaderQualitySelectedID -- ;
@@ -48,7 +47,7 @@ public class VideoManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Not clamped either; the label update relies on the index staying within textureQuality.
+	/// Wrapped the same way, so the label update stays within textureQuality.
 	/// </summary>
 	public void DecreaseTextureQuality(){
 		QualityManager.textureQualitySelectedID -- ;
