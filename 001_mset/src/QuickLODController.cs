@@ -19,11 +19,9 @@ public class QuickLODController : MonoBehaviour {
     	
 	void Start () {
 		if(GameObject.FindWithTag("Player") != null) {
-       		GameObject objPlayer = GameObject.FindWithTag("Player");
-			target = objPlayer.transform;
+			target = GameObject.FindWithTag("Player").transform;
 		} else if(GameObject.FindWithTag("TemporaryPlayer") != null) {
-			GameObject objTP = GameObject.FindWithTag("TemporaryPlayer");
-			target = objTP.transform;
+			target = GameObject.FindWithTag("TemporaryPlayer").transform;
 		}
 	}
 	

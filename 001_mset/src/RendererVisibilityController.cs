@@ -12,8 +12,7 @@ public class RendererVisibilityController : MonoBehaviour {
 		if(Camera.main != null) {
 			player = Camera.main.transform;
 		} else {
-       		GameObject objPlayer = GameObject.FindWithTag("TemporaryCamera");
-        		player = objPlayer.transform;
+			player = GameObject.FindWithTag("TemporaryCamera").transform;
 		}
 		
 		currentVisibility = renderer.enabled;

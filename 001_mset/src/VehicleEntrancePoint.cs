@@ -73,7 +73,7 @@ public class VehicleEntrancePoint : MonoBehaviour 	{
 					vehicleMeshRenderer.enabled = false;
 			}
 			
-            lastTime = Time.time +1.0f;
+            lastTime = Time.time + updateFrequency;
         }
 		
 		}
