@@ -554,14 +554,14 @@ public class GameManager : MonoBehaviour
 				joinedVoiceRoom = false;
 				joinedInfoRoom = false;
 				
-				if (netRooms[0].connection != null) {
-					netRooms[0].connection.Disconnect();
+				if (netRooms[NetRoomType.Game].connection != null) {
+					netRooms[NetRoomType.Game].connection.Disconnect();
 				}
-				if (netRooms[1].connection != null) {
-					netRooms[1].connection.Disconnect();
+				if (netRooms[NetRoomType.Voice].connection != null) {
+					netRooms[NetRoomType.Voice].connection.Disconnect();
 				}
-				if (netRooms[2].connection != null) {
-					netRooms[2].connection.Disconnect();
+				if (netRooms[NetRoomType.Info].connection != null) {
+					netRooms[NetRoomType.Info].connection.Disconnect();
 				}
 			
 				//Force kill right away
@@ -596,14 +596,14 @@ public class GameManager : MonoBehaviour
 		instance = this;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
-		// The slot order is fixed: 0 is the game room, 1 is voice and 2 is info. Every Send call
-		// indexes netRooms by these numbers, so keep them in step.
-		netRooms[0] = new NetRoom();
-		netRooms[1] = new NetRoom();
-		netRooms[2] = new NetRoom();
-		netRooms[0].netRoomType = NetRoomType.Game;
-		netRooms[1].netRoomType = NetRoomType.Voice;
-		netRooms[2].netRoomType = NetRoomType.Info;
+		// The slot order is fixed: each room sits at the index of its NetRoomType, and every Send
+		// call indexes netRooms by that type.
+		netRooms[NetRoomType.Game] = new NetRoom();
+		netRooms[NetRoomType.Voice] = new NetRoom();
+		netRooms[NetRoomType.Info] = new NetRoom();
+		netRooms[NetRoomType.Game].netRoomType = NetRoomType.Game;
+		netRooms[NetRoomType.Voice].netRoomType = NetRoomType.Voice;
+		netRooms[NetRoomType.Info].netRoomType = NetRoomType.Info;
 	}
 	
 	void Start() {
@@ -762,12 +762,12 @@ public class GameManager : MonoBehaviour
 						break;
 					case "CA":
 						//change other players in game model 
-						string playerNamex1 = m.GetString(0);
-						if(playerNamex1 == yourPlayerID) {
+						string modelPlayerID = m.GetString(0);
+						if(modelPlayerID == yourPlayerID) {
 							Debug.Log("SetCharacterColor self");
-						} else if(players.ContainsKey(playerNamex1) && players[playerNamex1].playerNetworkVehicleManager != null) {
+						} else if(players.ContainsKey(modelPlayerID) && players[modelPlayerID].playerNetworkVehicleManager != null) {
 							Debug.Log("SetCharacterColor other");
-							ChangeCharacterModel(playerNamex1, m.GetLong(1), ColorUtils.HexToColor(m.GetString(2)));
+							ChangeCharacterModel(modelPlayerID, m.GetLong(1), ColorUtils.HexToColor(m.GetString(2)));
 						}
 						break;
 					case "CC":
@@ -823,16 +823,16 @@ public class GameManager : MonoBehaviour
 						break;
 					case "10":
 						//Open doors
-						GameObject door10 = GameObject.Find(m.GetString(0));
-						if(door10) {
-							door10.SendMessage("OpenDoor");
+						GameObject doorObject = GameObject.Find(m.GetString(0));
+						if(doorObject) {
+							doorObject.SendMessage("OpenDoor");
 						}
 						break;
 					case "11":
 						//Pick up key
-						GameObject key11 = GameObject.Find(m.GetString(0));
-						if(key11) {
-							key11.SendMessage("CollectCard");
+						GameObject keyObject = GameObject.Find(m.GetString(0));
+						if(keyObject) {
+							keyObject.SendMessage("CollectCard");
 						}
 						break;
 					case "AY":
@@ -1391,16 +1391,16 @@ public class GameManager : MonoBehaviour
 						}
 						break;
 					case "O":
-						string playerID67 = m.GetString(0);
-						int teamID67 = m.GetInt(1);
+						string switchingPlayerID = m.GetString(0);
+						int switchingTeamID = m.GetInt(1);
 						
-						PlayerProfileUpdateTeam(playerID67, teamID67);
+						PlayerProfileUpdateTeam(switchingPlayerID, switchingTeamID);
 							
-						if(yourPlayerID == playerID67 && receivedMyPlayerID) {
+						if(yourPlayerID == switchingPlayerID && receivedMyPlayerID) {
 							//you switched teams
-							Debug.Log("SwitchPlayerTeam my team to " + teamID67);
+							Debug.Log("SwitchPlayerTeam my team to " + switchingTeamID);
 							
-							myTeamID = teamID67;
+							myTeamID = switchingTeamID;
 							
 							gameManagerMenu.MiniEventText("You have switched teams.", false);
 							
@@ -1414,22 +1414,22 @@ public class GameManager : MonoBehaviour
 								}
 							}
 							
-						} else if(GameObject.Find(playerID67)) {
+						} else if(GameObject.Find(switchingPlayerID)) {
 							//another player switched teams
-							GameObject g = GameObject.Find(playerID67);
-							Debug.Log("SwitchPlayerTeam Player:" + playerID67 + " to Team: " + teamID67);
+							GameObject g = GameObject.Find(switchingPlayerID);
+							Debug.Log("SwitchPlayerTeam Player:" + switchingPlayerID + " to Team: " + switchingTeamID);
 							
-							if (teamID67 == 1) {
+							if (switchingTeamID == 1) {
 								g.tag = "Team1";
 							} else {
 								g.tag = "Team2";
 							}
 							
-							if (players.ContainsKey(playerID67)) {
-								players[playerID67].teamID = teamID67;
-								SetPlayersTeamTags(playerID67);
+							if (players.ContainsKey(switchingPlayerID)) {
+								players[switchingPlayerID].teamID = switchingTeamID;
+								SetPlayersTeamTags(switchingPlayerID);
 								
-								gameManagerMenu.MiniEventText(playerID67 + " has switched teams.", false);
+								gameManagerMenu.MiniEventText(switchingPlayerID + " has switched teams.", false);
 							}
 						}
 						
@@ -1567,12 +1567,12 @@ public class GameManager : MonoBehaviour
 						//Log if you died
 						Debug.Log("i was killed by zombie");
 						string victimID = m.GetString(0);
-						int victimLevelx = m.GetInt(1);
-						int victimKillsx = m.GetInt(2);
-						int victimDeathsx = m.GetInt(3);
-						int victimScorex = m.GetInt(4);
+						int deadPlayerLevel = m.GetInt(1);
+						int deadPlayerKills = m.GetInt(2);
+						int deadPlayerDeaths = m.GetInt(3);
+						int deadPlayerScore = m.GetInt(4);
 						
-						PlayerProfileUpdateScore(victimID, victimLevelx, victimKillsx, victimDeathsx, victimScorex);
+						PlayerProfileUpdateScore(victimID, deadPlayerLevel, deadPlayerKills, deadPlayerDeaths, deadPlayerScore);
 						
 						//you got killed
 						if (yourPlayerID == victimID && receivedMyPlayerID) {
@@ -1603,25 +1603,25 @@ public class GameManager : MonoBehaviour
 						break;
 					case "K":
 						//Log who killed the NPC and destory NPC on other clients
-						string killerIDx = m.GetString(0);
-						int killerLevelx = m.GetInt(1);
-						int killerKillsx = m.GetInt(2);
-						int killerDeathsx = m.GetInt(3);
-						int killerScorex = m.GetInt(4);
+						string mobKillerID = m.GetString(0);
+						int mobKillerLevel = m.GetInt(1);
+						int mobKillerKills = m.GetInt(2);
+						int mobKillerDeaths = m.GetInt(3);
+						int mobKillerScore = m.GetInt(4);
 						string objectDestroyed = m.GetString(5);
 						
 						TeamTitleMessageUpdates(m.GetString(6),m.GetString(7));	
 						
-						PlayerProfileUpdateScore(killerIDx, killerLevelx, killerKillsx, killerDeathsx, killerScorex);
+						PlayerProfileUpdateScore(mobKillerID, mobKillerLevel, mobKillerKills, mobKillerDeaths, mobKillerScore);
 						
-						if (yourPlayerID != killerIDx && receivedMyPlayerID) {
+						if (yourPlayerID != mobKillerID && receivedMyPlayerID) {
 							//another players shot something
 							if (GameObject.Find(objectDestroyed)) {
 								GameObject g = GameObject.Find(objectDestroyed);
 								//don't checkalive because no network object is there
 								g.SendMessage("Detonate", SendMessageOptions.DontRequireReceiver);
 							}
-							if (yourPlayerID != killerIDx && receivedMyPlayerID && players.ContainsKey(m.GetString(0))) {
+							if (yourPlayerID != mobKillerID && receivedMyPlayerID && players.ContainsKey(m.GetString(0))) {
 								NetworkingPlayerShoot(m.GetString(0));
 							}
 						}
@@ -1696,10 +1696,10 @@ public class GameManager : MonoBehaviour
 							//Add new player
 							string connectingID = m.GetString(0);
 							if (yourPlayerID != connectingID && receivedMyPlayerID) {
-								// Every joining player starts with the model at id 10. A "CA"
+								// Every joining player starts with the default model. A "CA"
 								// message later swaps in their chosen model through
 								// ChangeCharacterModel.
-								GameObject playerPrefabCreated = Instantiate(CharacterObjects.instance.characterObjectPrefabByID[10].prefabObject) as GameObject;
+								GameObject playerPrefabCreated = Instantiate(CharacterObjects.instance.characterObjectPrefabByID[CharacterObjects.defaultCharacterID].prefabObject) as GameObject;
 								if(isEditorServer) {
 									// x is set to 20000 so the new model stays out of view until
 									// its first position update moves it.
@@ -1808,71 +1808,71 @@ public class GameManager : MonoBehaviour
 						break;
 					case "0":
 						//Another players new position
-						string playerIDx2 = m.GetString(0);
-						if (yourPlayerID != playerIDx2 && receivedMyPlayerID) {
-							if (players.ContainsKey(playerIDx2)) {
-								if (players[playerIDx2].playerGameObject != null) {
+						string movingPlayerID = m.GetString(0);
+						if (yourPlayerID != movingPlayerID && receivedMyPlayerID) {
+							if (players.ContainsKey(movingPlayerID)) {
+								if (players[movingPlayerID].playerGameObject != null) {
 									// time is the gap between this update and the previous one,
 									// and it becomes the tween duration. previousTime keeps the
 									// gap before that for averaging.
-									players[playerIDx2].previousTime = players[playerIDx2].time;
+									players[movingPlayerID].previousTime = players[movingPlayerID].time;
 									
-									players[playerIDx2].time = Time.time - players[playerIDx2].lastMoveTime;
-									players[playerIDx2].lastMoveTime = Time.time;
+									players[movingPlayerID].time = Time.time - players[movingPlayerID].lastMoveTime;
+									players[movingPlayerID].lastMoveTime = Time.time;
 									
 									//Update states for shooting other players
-									players[playerIDx2].playerStateShooting = m.GetInt(7);
+									players[movingPlayerID].playerStateShooting = m.GetInt(7);
 									
-									players[playerIDx2].targetRotation = new Vector3(m.GetFloat(4), m.GetFloat(5), m.GetFloat(6));
+									players[movingPlayerID].targetRotation = new Vector3(m.GetFloat(4), m.GetFloat(5), m.GetFloat(6));
 									
-									players[playerIDx2].previousTargetPosition = players[playerIDx2].targetPosition;
-									players[playerIDx2].targetPosition = new Vector3(m.GetFloat(1), m.GetFloat(2), m.GetFloat(3));
+									players[movingPlayerID].previousTargetPosition = players[movingPlayerID].targetPosition;
+									players[movingPlayerID].targetPosition = new Vector3(m.GetFloat(1), m.GetFloat(2), m.GetFloat(3));
 									
-									players[playerIDx2].dist = Vector3.Distance(players[playerIDx2].playerGameObject.transform.position, players[playerIDx2].targetPosition);
+									players[movingPlayerID].dist = Vector3.Distance(players[movingPlayerID].playerGameObject.transform.position, players[movingPlayerID].targetPosition);
 									// A jump of more than 60 units sets a tween time of 0, so the
 									// player snaps into place. A move under 0.03 keeps a small
 									// non-zero time so the tween still runs while the player
 									// stands still.
-									if(players[playerIDx2].dist > 60f) {
+									if(players[movingPlayerID].dist > 60f) {
 										//force set position and offset of reset position
-										players[playerIDx2].time = 0f;
-									} else if(players[playerIDx2].dist < 0.03f) {
+										players[movingPlayerID].time = 0f;
+									} else if(players[movingPlayerID].dist < 0.03f) {
 										//players not moving but updating last move time since they are standing still and servers needs to know this so no disconnect takes place
-										players[playerIDx2].time = 0.03f;
+										players[movingPlayerID].time = 0.03f;
 									}
 									
 									//Update Animations
-									if(players[playerIDx2].playerVehicleType == VehicleManager.VehicleTypes.None) {
+									if(players[movingPlayerID].playerVehicleType == VehicleManager.VehicleTypes.None) {
 										//when switching from helicopter back to soldiers
-										players[playerIDx2].playerVehicleType = VehicleManager.VehicleTypes.Soldier;
+										players[movingPlayerID].playerVehicleType = VehicleManager.VehicleTypes.Soldier;
 									}
 									
-									if(players[playerIDx2].playerVehicleType == VehicleManager.VehicleTypes.Soldier) {
+									if(players[movingPlayerID].playerVehicleType == VehicleManager.VehicleTypes.Soldier) {
 										//Update client side animate
-										players[playerIDx2].animationComponent.SetShootingState(m.GetInt(7));
+										players[movingPlayerID].animationComponent.SetShootingState(m.GetInt(7));
 										
 										// Any running tween is killed first so new and old move
 										// tweens don't compete on the same rigidbody.
-										DOTween.Kill(players[playerIDx2].playerRigidbody);
-										if(players[playerIDx2].dist > 3f) {
-											players[playerIDx2].animationComponent.SetRunningState();
+										DOTween.Kill(players[movingPlayerID].playerRigidbody);
+										if(players[movingPlayerID].dist > 3f) {
+											players[movingPlayerID].animationComponent.SetRunningState();
 										} else {
-											players[playerIDx2].animationComponent.SetWalkingState();
+											players[movingPlayerID].animationComponent.SetWalkingState();
 										}
 										// Only yaw (index 5) turns the body. Pitch is left as 0
 										// and roll is kept from the current transform.
-										players[playerIDx2].playerRigidbody.DORotate(new Vector3(0.0f,m.GetFloat(5),players[playerIDx2].playerGameObject.transform.eulerAngles.z), players[playerIDx2].time);
+										players[movingPlayerID].playerRigidbody.DORotate(new Vector3(0.0f,m.GetFloat(5),players[movingPlayerID].playerGameObject.transform.eulerAngles.z), players[movingPlayerID].time);
 										//Slightly forward ahead animation for tweened movements by using previous transform values sent, so animation isnt choppy between two movements
-										players[playerIDx2].playerRigidbody.DOMove(new Vector3(players[playerIDx2].previousTargetPosition.x, players[playerIDx2].previousTargetPosition.y-playerPrefabYOffsetToSubtract, players[playerIDx2].previousTargetPosition.z), (players[playerIDx2].time + players[playerIDx2].previousTime) * 0.5f).OnStart(() => {
-											players[playerIDx2].animationComponent.AnimationUpdate();
+										players[movingPlayerID].playerRigidbody.DOMove(new Vector3(players[movingPlayerID].previousTargetPosition.x, players[movingPlayerID].previousTargetPosition.y-playerPrefabYOffsetToSubtract, players[movingPlayerID].previousTargetPosition.z), (players[movingPlayerID].time + players[movingPlayerID].previousTime) * 0.5f).OnStart(() => {
+											players[movingPlayerID].animationComponent.AnimationUpdate();
 										}).OnComplete(() => {
-											players[playerIDx2].animationComponent.StopMoving();
+											players[movingPlayerID].animationComponent.StopMoving();
 										}).SetEase(Ease.Linear);
-									} else if(players[playerIDx2].playerVehicleType == VehicleManager.VehicleTypes.Helicopter) {
-										DOTween.Kill(players[playerIDx2].playerRigidbody);
-										players[playerIDx2].playerRigidbody.DORotate(new Vector3(0.0f,m.GetFloat(5),players[playerIDx2].playerGameObject.transform.eulerAngles.z), players[playerIDx2].time);
-										players[playerIDx2].playerRigidbody.DOMove(new Vector3(m.GetFloat(1), m.GetFloat(2)-playerPrefabYOffsetToSubtract, m.GetFloat(3)), players[playerIDx2].time).OnStart(() => {
-											players[playerIDx2].animationComponent.StopMoving();
+									} else if(players[movingPlayerID].playerVehicleType == VehicleManager.VehicleTypes.Helicopter) {
+										DOTween.Kill(players[movingPlayerID].playerRigidbody);
+										players[movingPlayerID].playerRigidbody.DORotate(new Vector3(0.0f,m.GetFloat(5),players[movingPlayerID].playerGameObject.transform.eulerAngles.z), players[movingPlayerID].time);
+										players[movingPlayerID].playerRigidbody.DOMove(new Vector3(m.GetFloat(1), m.GetFloat(2)-playerPrefabYOffsetToSubtract, m.GetFloat(3)), players[movingPlayerID].time).OnStart(() => {
+											players[movingPlayerID].animationComponent.StopMoving();
 										}).SetEase(Ease.Linear);
 									}
 								}
@@ -1929,19 +1929,19 @@ public class GameManager : MonoBehaviour
 						break;
 					case "AU":
 						//another player entered a vehicle
-						string playerIDx = m.GetString(0);
+						string enteringPlayerID = m.GetString(0);
 						if (GameObject.Find(m.GetString(1))) {
 							GameObject g = GameObject.Find(m.GetString(1));
 							g.SendMessage("SetVehicleInUse", true);
-							if(yourPlayerID == playerIDx && receivedMyPlayerID) {
+							if(yourPlayerID == enteringPlayerID && receivedMyPlayerID) {
 								//Give client new vehicle type
 								VehicleManager.thisInstance.SetVehicleType((VehicleManager.VehicleTypes)m.GetInt(2));
 								VehicleManager.currentFPSPlayer.transform.position = g.transform.position;
 								VehicleManager.currentFPSPlayer.transform.rotation = g.transform.rotation;
-							} else if (players.ContainsKey(playerIDx)) {
+							} else if (players.ContainsKey(enteringPlayerID)) {
 								//Update other players vehicles
-								players[playerIDx].playerNetworkVehicleManager.SetNetworkVehicleType(m.GetInt(2));
-								players[playerIDx].playerVehicleType = (VehicleManager.VehicleTypes)m.GetInt(2);
+								players[enteringPlayerID].playerNetworkVehicleManager.SetNetworkVehicleType(m.GetInt(2));
+								players[enteringPlayerID].playerVehicleType = (VehicleManager.VehicleTypes)m.GetInt(2);
 							}
 						}
 						break;
@@ -1955,12 +1955,12 @@ public class GameManager : MonoBehaviour
 						break;
 					case "AT":
 						//another player exited a vehicle
-						string playerIDx8 = m.GetString(0);
+						string exitingPlayerID = m.GetString(0);
 						if (GameObject.Find(m.GetString(1))) {
 							GameObject g = GameObject.Find(m.GetString(1));
 							g.SendMessage("SetVehicleInUse", false);
 						}
-						if(yourPlayerID == playerIDx8 && receivedMyPlayerID) {
+						if(yourPlayerID == exitingPlayerID && receivedMyPlayerID) {
 							//Give client new vehicle type
 							Vector3 tempPosition = VehicleManager.currentFPSPlayer.transform.position;
 							// Position and rotation are kept across SetVehicleType so changing
@@ -1970,24 +1970,24 @@ public class GameManager : MonoBehaviour
 							
 							VehicleManager.currentFPSPlayer.transform.position = tempPosition;
 							VehicleManager.currentFPSPlayer.transform.rotation = tempRotation;
-						} else if (players.ContainsKey(playerIDx8)) {
+						} else if (players.ContainsKey(exitingPlayerID)) {
 							//Update other players vehicles
-							players[playerIDx8].playerNetworkVehicleManager.SetNetworkVehicleType(1);
+							players[exitingPlayerID].playerNetworkVehicleManager.SetNetworkVehicleType(VehicleManager.vehicleTypeSoldier);
 							//helicopters will be 2 or 3
 							//so if a helicopter is still in use force new vehicle type to the one used to move players
-							if (players[playerIDx8].playerVehicleType >= VehicleManager.VehicleTypes.Helicopter) {
-								players[playerIDx8].playerVehicleType = VehicleManager.VehicleTypes.Soldier;
+							if (players[exitingPlayerID].playerVehicleType >= VehicleManager.VehicleTypes.Helicopter) {
+								players[exitingPlayerID].playerVehicleType = VehicleManager.VehicleTypes.Soldier;
 							}
 						}
 						break;
 					case "BE":
 						//another player changed vehicle type
-						string playerIDx4 = m.GetString(0);
-						if (yourPlayerID != playerIDx4 && receivedMyPlayerID) {
+						string changingPlayerID = m.GetString(0);
+						if (yourPlayerID != changingPlayerID && receivedMyPlayerID) {
 							//Update other players vehicles
-							if (players.ContainsKey(playerIDx4)) {
-								players[playerIDx4].playerNetworkVehicleManager.SetNetworkVehicleType(m.GetInt(1));
-								players[playerIDx4].playerVehicleType = (VehicleManager.VehicleTypes)m.GetInt(1);
+							if (players.ContainsKey(changingPlayerID)) {
+								players[changingPlayerID].playerNetworkVehicleManager.SetNetworkVehicleType(m.GetInt(1));
+								players[changingPlayerID].playerVehicleType = (VehicleManager.VehicleTypes)m.GetInt(1);
 							}
 						}
 						break;
@@ -2005,8 +2005,8 @@ public class GameManager : MonoBehaviour
 								joinedVoiceRoom = false;
 								PreResetVoiceServerVariables();
 								
-								if (netRooms[1].connection != null) {
-									netRooms[1].connection.Disconnect();
+								if (netRooms[NetRoomType.Voice].connection != null) {
+									netRooms[NetRoomType.Voice].connection.Disconnect();
 								}
 								
 								GameManagerMenu.thisInstance.displayScreenType = GameManagerMenu.DisplayScreenTypes.VoiceServerList;
@@ -2028,8 +2028,8 @@ public class GameManager : MonoBehaviour
 								PreResetGameVariables();
 								SetDeadControls();
 								
-								if (netRooms[0].connection != null) {
-									netRooms[0].connection.Disconnect();
+								if (netRooms[NetRoomType.Game].connection != null) {
+									netRooms[NetRoomType.Game].connection.Disconnect();
 								}
 								
 								GameManagerMenu.thisInstance.displayScreenType = GameManagerMenu.DisplayScreenTypes.ServerList;
@@ -2113,7 +2113,7 @@ public class GameManager : MonoBehaviour
 								// The fields mirror the order VoiceChat sends them in, shifted by
 								// one because the server puts the speaker id at index 0.
 								VoiceChatPacket voicePacket = new VoiceChatPacket();
-								voicePacket.Compression = (VoiceChatCompression)(byte)m.GetInt(3);
+								voicePacket.Compression = (VoiceChatCompression)m.GetInt(3);
 								voicePacket.Length = m.GetInt(1);
 								voicePacket.Data = m.GetByteArray(2);
 								voicePacket.NetworkId = m.GetString(0);
@@ -2157,7 +2157,7 @@ public class GameManager : MonoBehaviour
 						FloatRound(yourUpdatedPosition.y) != FloatRound(VehicleManager.currentFPSPlayer.transform.position.y) ||
 						(int)yourUpdatedPosition.z != (int)FloatRound(VehicleManager.currentFPSPlayer.transform.position.z)) {
 						
-						netRooms[0].connection.Send("0",	FloatRound(VehicleManager.currentFPSPlayer.transform.position.x), 
+						netRooms[NetRoomType.Game].connection.Send("0",	FloatRound(VehicleManager.currentFPSPlayer.transform.position.x), 
 															FloatRound(VehicleManager.currentFPSPlayer.transform.position.y), 
 															FloatRound(VehicleManager.currentFPSPlayer.transform.position.z), 
 															FloatRound(VehicleManager.currentFPSCamera.transform.eulerAngles.x), 
@@ -2176,7 +2176,7 @@ public class GameManager : MonoBehaviour
 						//Only send updates if there is a state change
 						if(yourUpdatedIsShooting != isPlayerShooting) {
 							yourUpdatedIsShooting = isPlayerShooting;
-							netRooms[0].connection.Send("2",(int)currentPlayerState);
+							netRooms[NetRoomType.Game].connection.Send("2",(int)currentPlayerState);
 						}
 					}
 					lastPlayerStateUpdateTime = Time.time + netUpdateAddon;
@@ -2219,8 +2219,8 @@ public class GameManager : MonoBehaviour
 		PreResetGameVariables();
 		SetDeadControls();
 		
-		if (netRooms[0].connection != null) {
-			netRooms[0].connection.Disconnect();
+		if (netRooms[NetRoomType.Game].connection != null) {
+			netRooms[NetRoomType.Game].connection.Disconnect();
 		}
 		
 		GameManagerMenu.thisInstance.displayScreenType = GameManagerMenu.DisplayScreenTypes.ServerList;
@@ -2516,8 +2516,8 @@ public class GameManager : MonoBehaviour
 		}
 		playerIsAlive = false;
 
-		if (netRooms[0].connection != null) {
-	        netRooms[0].connection.Disconnect();
+		if (netRooms[NetRoomType.Game].connection != null) {
+	        netRooms[NetRoomType.Game].connection.Disconnect();
 		}
 		
 		System.TimeSpan t = System.DateTime.Now.TimeOfDay;
@@ -2533,8 +2533,8 @@ public class GameManager : MonoBehaviour
 			gameManagerMenu.roomDataToSend,
 			null,
         	delegate(Connection connection) {
-				netRooms[0].connection = connection;
-    	        netRooms[0].connection.OnMessage += handleMessage;            
+				netRooms[NetRoomType.Game].connection = connection;
+    	        netRooms[NetRoomType.Game].connection.OnMessage += handleMessage;            
 				joinedroom = true;
 	        	SetConnectionResults(ConnectionResultTypes.RoomConnectionSucessful);
         	},
@@ -2558,8 +2558,8 @@ public class GameManager : MonoBehaviour
 		}
 		playerIsAlive = false;
 
-		if (netRooms[0].connection != null) {
-	        netRooms[0].connection.Disconnect();
+		if (netRooms[NetRoomType.Game].connection != null) {
+	        netRooms[NetRoomType.Game].connection.Disconnect();
 		}
 	
 		pioCurrentLoginClient.Multiplayer.CreateJoinRoom(
@@ -2569,8 +2569,8 @@ public class GameManager : MonoBehaviour
 			gameManagerMenu.roomDataToSend,
 			null,
         	delegate(Connection connection) {
-				netRooms[0].connection = connection;
-    	        netRooms[0].connection.OnMessage += handleMessage;            
+				netRooms[NetRoomType.Game].connection = connection;
+    	        netRooms[NetRoomType.Game].connection.OnMessage += handleMessage;            
 				joinedroom = true;
 	        	SetConnectionResults(ConnectionResultTypes.RoomConnectionSucessful);
         	},
@@ -2598,8 +2598,8 @@ public class GameManager : MonoBehaviour
 		}
 		playerIsAlive = false;
 
-		if (netRooms[0].connection != null) {
-	        netRooms[0].connection.Disconnect();
+		if (netRooms[NetRoomType.Game].connection != null) {
+	        netRooms[NetRoomType.Game].connection.Disconnect();
 		}
 		
 		System.TimeSpan t = System.DateTime.Now.TimeOfDay;
@@ -2614,8 +2614,8 @@ public class GameManager : MonoBehaviour
 			gameManagerMenu.roomDataToSend,
 			null,
         	delegate(Connection connection) {
-				netRooms[0].connection = connection;
-    	        netRooms[0].connection.OnMessage += handleMessage;            
+				netRooms[NetRoomType.Game].connection = connection;
+    	        netRooms[NetRoomType.Game].connection.OnMessage += handleMessage;            
 				joinedroom = true;
 	        	SetConnectionResults(ConnectionResultTypes.RoomConnectionSucessful);
         	},
@@ -2639,8 +2639,8 @@ public class GameManager : MonoBehaviour
 		}
 		playerIsAlive = false;
 
-		if (netRooms[0].connection != null) {
-	        netRooms[0].connection.Disconnect();
+		if (netRooms[NetRoomType.Game].connection != null) {
+	        netRooms[NetRoomType.Game].connection.Disconnect();
 		}
 	
 		pioCurrentLoginClient.Multiplayer.CreateJoinRoom(
@@ -2650,8 +2650,8 @@ public class GameManager : MonoBehaviour
 			gameManagerMenu.roomDataToSend,
 			null,
         	delegate(Connection connection) {
-				netRooms[0].connection = connection;
-    	        netRooms[0].connection.OnMessage += handleMessage;            
+				netRooms[NetRoomType.Game].connection = connection;
+    	        netRooms[NetRoomType.Game].connection.OnMessage += handleMessage;            
 				joinedroom = true;
 	        	SetConnectionResults(ConnectionResultTypes.RoomConnectionSucessful);
         	},
@@ -2676,8 +2676,8 @@ public class GameManager : MonoBehaviour
 		GeneralServerConnectionSettings();
 		GameManagerMenu.thisInstance.displayScreenType = GameManagerMenu.DisplayScreenTypes.VoiceMenu;
 		
-		if (netRooms[1].connection != null) {
-	        netRooms[1].connection.Disconnect();
+		if (netRooms[NetRoomType.Voice].connection != null) {
+	        netRooms[NetRoomType.Voice].connection.Disconnect();
 		}
 		
 		System.TimeSpan t = System.DateTime.Now.TimeOfDay;
@@ -2691,9 +2691,9 @@ public class GameManager : MonoBehaviour
 			true,
 			gameManagerMenu.voiceRoomDataToSend,
 			null,
-        	delegate(Connection connection2) {
-				netRooms[1].connection = connection2;
-    	        netRooms[1].connection.OnMessage += handleVoiceMessage;            
+        	delegate(Connection connection) {
+				netRooms[NetRoomType.Voice].connection = connection;
+    	        netRooms[NetRoomType.Voice].connection.OnMessage += handleVoiceMessage;            
 				joinedVoiceRoom = true;
 				currentVoiceRoomID = roomIDToCreate;
         	},
@@ -2714,8 +2714,8 @@ public class GameManager : MonoBehaviour
 		PreResetVoiceServerVariables();
 		GameManagerMenu.thisInstance.displayScreenType = GameManagerMenu.DisplayScreenTypes.VoiceMenu;
 		
-		if (netRooms[1].connection != null) {
-	        netRooms[1].connection.Disconnect();
+		if (netRooms[NetRoomType.Voice].connection != null) {
+	        netRooms[NetRoomType.Voice].connection.Disconnect();
 		}
 	
 		pioCurrentLoginClient.Multiplayer.CreateJoinRoom(
@@ -2724,9 +2724,9 @@ public class GameManager : MonoBehaviour
 			true,
 			gameManagerMenu.voiceRoomDataToSend,
 			null,
-        	delegate(Connection connection2) {
-				netRooms[1].connection = connection2;
-    	        netRooms[1].connection.OnMessage += handleVoiceMessage;            
+        	delegate(Connection connection) {
+				netRooms[NetRoomType.Voice].connection = connection;
+    	        netRooms[NetRoomType.Voice].connection.OnMessage += handleVoiceMessage;            
 				joinedVoiceRoom = true;
         	},
        		delegate(PlayerIOError error) {
@@ -2892,7 +2892,7 @@ public class GameManager : MonoBehaviour
 	
 	public void SetCharacterModel(long passedCharacterID, Color passedColor) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("CA", passedCharacterID, ColorUtils.ColorToHex(passedColor));
+			netRooms[NetRoomType.Game].connection.Send("CA", passedCharacterID, ColorUtils.ColorToHex(passedColor));
 		}
 	}
 	
@@ -2913,18 +2913,18 @@ public class GameManager : MonoBehaviour
 			
 			//find position so a forceoffset doesnt update the characters new position if he moved before it got here
 			//this makes the teleporting a little more smoother when he gets there
-			Vector3 distToCharacterVariable = new Vector3(20000f, 10000f, 20000f);
-			Quaternion distToCharacterRotatonVariable = Quaternion.identity;
+			Vector3 characterPosition = new Vector3(20000f, 10000f, 20000f);
+			Quaternion characterRotation = Quaternion.identity;
 			if(players[playerID].playerGameObject != null) {
 				Debug.Log("ChangeCharacterModel destroy old");
-				distToCharacterVariable = players[playerID].playerTransform.position;
-				distToCharacterRotatonVariable = players[playerID].playerTransform.rotation;
+				characterPosition = players[playerID].playerTransform.position;
+				characterRotation = players[playerID].playerTransform.rotation;
 				Destroy(players[playerID].playerGameObject);
 			}
 			
 			GameObject playerPrefabCreated = Instantiate(CharacterObjects.instance.characterObjectPrefabByID[characterObjectPrefabType].prefabObject) as GameObject;
-			playerPrefabCreated.transform.position = distToCharacterVariable;
-			playerPrefabCreated.transform.rotation = distToCharacterRotatonVariable;
+			playerPrefabCreated.transform.position = characterPosition;
+			playerPrefabCreated.transform.rotation = characterRotation;
 			
 			playerPrefabCreated.name = playerID;
 			
@@ -2944,9 +2944,7 @@ public class GameManager : MonoBehaviour
 			players[playerID].playerNetworkVehicleManager = playerPrefabCreated.transform.Find("NetworkVehicleManager").gameObject.GetComponent(typeof(NetworkVehicleManager)) as NetworkVehicleManager;
 			
 			//need unique mesh reference for each player change it to an instantiated new mesh
-			Mesh meshClone = (Mesh)Instantiate(players[playerID].playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh);
-			
-			players[playerID].playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh = meshClone;
+			players[playerID].playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh = (Mesh)Instantiate(players[playerID].playerNetworkVehicleManager.characterLOD0Renderer.sharedMesh);
 			if(players[playerID].playerNetworkVehicleManager.characterLOD1Renderer != null) {
 				players[playerID].playerNetworkVehicleManager.characterLOD1Renderer.sharedMesh = (Mesh)Instantiate(players[playerID].playerNetworkVehicleManager.characterLOD1Renderer.sharedMesh);
 			}
@@ -2990,129 +2988,129 @@ public class GameManager : MonoBehaviour
 	public void RequestCurrentCharacterModel() {
 		Debug.Log("RequestCurrentCharacterModel");
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("CC");
+			netRooms[NetRoomType.Info].connection.Send("CC");
 		}
 	}
 	
 	public void SaveCharacterModel(long passedCharacterID, Color passedColor) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("CB", passedCharacterID, ColorUtils.ColorToHex(passedColor));
+			netRooms[NetRoomType.Info].connection.Send("CB", passedCharacterID, ColorUtils.ColorToHex(passedColor));
 		}
 	}
 	
 	public void BuyCharacter(long passedCharacterID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("CD", passedCharacterID);
+			netRooms[NetRoomType.Info].connection.Send("CD", passedCharacterID);
 		}
 	}
 	
 	public void RequestSetMapObjectSubObjects(long passedMapID, int passedFloorLevels) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("e", passedMapID, passedFloorLevels);
+			netRooms[NetRoomType.Game].connection.Send("e", passedMapID, passedFloorLevels);
 		}
 	}
 	
 	public void RequestDeleteCurrentMap() {
 		if (joinedroom) {
-			netRooms[0].connection.Send("13");
+			netRooms[NetRoomType.Game].connection.Send("13");
 		}
 	}
 	
 	public void SaveMap(long passedMapID, string passedMapName, GameManager.GameModeTypes passedGameMode, int passedCurrentMapBuilderVer, bool passedMapIsPublic) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("14", passedMapID, passedMapName, (int)passedGameMode, passedCurrentMapBuilderVer, passedMapIsPublic);
+			netRooms[NetRoomType.Game].connection.Send("14", passedMapID, passedMapName, (int)passedGameMode, passedCurrentMapBuilderVer, passedMapIsPublic);
 		}
 	}
 	
 	public void SetMap(long passedMapID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("15", passedMapID);
+			netRooms[NetRoomType.Game].connection.Send("15", passedMapID);
 		}
 	}
 	
 	public void LoadMap(long passedMapID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("16", passedMapID);
+			netRooms[NetRoomType.Game].connection.Send("16", passedMapID);
 		}
 	}
 	
 	public void RequestUpdateMapObjectName(long passedObjectID, string passedObjectName) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("7", passedObjectID, passedObjectName);
+			netRooms[NetRoomType.Game].connection.Send("7", passedObjectID, passedObjectName);
 		}
 	}
 	
 	public void RequestUpdateMapObjectPosition(long passedObjectID, float passedX, float passedY, float passedZ) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("a", passedObjectID, passedX, passedY, passedZ);
+			netRooms[NetRoomType.Game].connection.Send("a", passedObjectID, passedX, passedY, passedZ);
 		}
 	}
 	
 	public void RequestUpdateMapObjectRotation(long passedObjectID, float passedX, float passedY, float passedZ) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("b", passedObjectID, passedX, passedY, passedZ);
+			netRooms[NetRoomType.Game].connection.Send("b", passedObjectID, passedX, passedY, passedZ);
 		}
 	}
 	
 	public void RequestUpdateMapObjectIsLocked(long passedObjectID, bool passedIsLocked) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("9", passedObjectID, passedIsLocked);
+			netRooms[NetRoomType.Game].connection.Send("9", passedObjectID, passedIsLocked);
 		}
 	}
 	
 	public void RequestAddMapObject(int passedPrefabTypeID, string passedGameObjectName) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("f", passedPrefabTypeID, passedGameObjectName);
+			netRooms[NetRoomType.Game].connection.Send("f", passedPrefabTypeID, passedGameObjectName);
 		}
 	}
 	
 	public void RequestAddMapObjectDetailed(int passedPrefabTypeID, string passedGameObjectName, bool passedIsLocked, int passedSubObjects, bool passedHasRoofAccess, float passedX, float passedY, float passedZ, float passedRotY) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("g", passedPrefabTypeID, passedGameObjectName, passedIsLocked, passedSubObjects, passedHasRoofAccess, passedX, passedY, passedZ, passedRotY, passedIsLocked);
+			netRooms[NetRoomType.Game].connection.Send("g", passedPrefabTypeID, passedGameObjectName, passedIsLocked, passedSubObjects, passedHasRoofAccess, passedX, passedY, passedZ, passedRotY, passedIsLocked);
 		}
 	}
 	
 	public void RequestRemoveMapObject(long passedObjectID) {
 		if (joinedroom && isEditorServer) {
 			//game is running on editor
-			netRooms[0].connection.Send("h", passedObjectID);
+			netRooms[NetRoomType.Game].connection.Send("h", passedObjectID);
 		}
 	}
 	
 	public void RequestUpdateAllowEveryoneToEdit(bool passedAllowEveryoneToEdit) {
 		if (joinedroom && isEditorServer) {
-			netRooms[0].connection.Send("8", passedAllowEveryoneToEdit);
+			netRooms[NetRoomType.Game].connection.Send("8", passedAllowEveryoneToEdit);
 		}
 	}
 	
 	public void RequestOpenDoor(string passedDoorID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("10", passedDoorID);
+			netRooms[NetRoomType.Game].connection.Send("10", passedDoorID);
 		}
 	}
 	
 	public void RequestPickUpKey(string passedKeyID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("11", passedKeyID);
+			netRooms[NetRoomType.Game].connection.Send("11", passedKeyID);
 		}
 	}
 	
 	public void ShutdownServer() {
 		if (joinedroom) {
-			netRooms[0].connection.Send("12");
+			netRooms[NetRoomType.Game].connection.Send("12");
 		}
 	}
 	
 	public void Chat(string passedString) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("4", passedString);
+			netRooms[NetRoomType.Game].connection.Send("4", passedString);
 		}
 	}
 	
@@ -3122,20 +3120,20 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void VoiceChat(VoiceChatPacket packet) {
 		if ( joinedVoiceRoom) {
-			netRooms[1].connection.Send("3", packet.Length, packet.Data, (int)(byte)packet.Compression, packet.SampleSize, packet.Frequency);
+			netRooms[NetRoomType.Voice].connection.Send("3", packet.Length, packet.Data, (int)packet.Compression, packet.SampleSize, packet.Frequency);
 		}
 	}
 	
 	public void RequestVoiceGroupChange(int passedGroupID) {
 		if ( joinedVoiceRoom) {
-			netRooms[1].connection.Send("AL", passedGroupID);
+			netRooms[NetRoomType.Voice].connection.Send("AL", passedGroupID);
 		}
 	}
 	
 	public void RequestPlayerPosition(string passedPlayerID) {
 		// This is the only send that also checks Connected on the connection.
-		if (joinedroom && netRooms[0].connection.Connected) {
-			netRooms[0].connection.Send("U", passedPlayerID);
+		if (joinedroom && netRooms[NetRoomType.Game].connection.Connected) {
+			netRooms[NetRoomType.Game].connection.Send("U", passedPlayerID);
 		}
 	}
 		
@@ -3153,242 +3151,242 @@ public class GameManager : MonoBehaviour
 	
 	public void RequestClanProfile(string passedClanID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZA", passedClanID);
+			netRooms[NetRoomType.Info].connection.Send("ZA", passedClanID);
 		}
 	}
 	
 	public void RequestClanProfileByName(string passedClanID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZB", passedClanID);
+			netRooms[NetRoomType.Info].connection.Send("ZB", passedClanID);
 		}
 	}
 	
 	public void ApplyToClan(string passedClanID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZD", passedClanID);
+			netRooms[NetRoomType.Info].connection.Send("ZD", passedClanID);
 		}
 	}
 	
 	public void ApplyToClanByName(string passedClanID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZC", passedClanID);
+			netRooms[NetRoomType.Info].connection.Send("ZC", passedClanID);
 		}
 	}
 	
 	public void AcceptClanApplication(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZU", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZU", passedPlayerID);
 		}
 	}
 	
 	public void DenyClanApplication(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZV", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZV", passedPlayerID);
 		}
 	}
 	
 	public void RequestClanApplications() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZE");
+			netRooms[NetRoomType.Info].connection.Send("ZE");
 		}
 	}
 	
 	public void RequestClanListByLargest() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZF");
+			netRooms[NetRoomType.Info].connection.Send("ZF");
 		}
 	}
 	
 	public void RequestClanListByAlphabet() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZG", clanSearchStart, clanSearchEnd);
+			netRooms[NetRoomType.Info].connection.Send("ZG", clanSearchStart, clanSearchEnd);
 		}
 	}
 	
 	public void RequestYourClanMembersListComplete() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZQ");
+			netRooms[NetRoomType.Info].connection.Send("ZQ");
 		}
 	}
 	
 	public void RequestYourClanMembersListOnline() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZS");
+			netRooms[NetRoomType.Info].connection.Send("ZS");
 		}
 	}
 	
 	public void RequestYourClanMembersListOffline() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZR");
+			netRooms[NetRoomType.Info].connection.Send("ZR");
 		}
 	}
 	
 	public void RequestClanMembersListComplete(string passedClanID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZN", passedClanID);
+			netRooms[NetRoomType.Info].connection.Send("ZN", passedClanID);
 		}
 	}
 	
 	public void RequestClanMembersListOnline(string passedClanID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZP", passedClanID);
+			netRooms[NetRoomType.Info].connection.Send("ZP", passedClanID);
 		}
 	}
 	
 	public void RequestClanMembersListOffline(string passedClanID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZO", passedClanID);
+			netRooms[NetRoomType.Info].connection.Send("ZO", passedClanID);
 		}
 	}
 	
 	public void CreateClan(string passedClanName, string passedClanTag, string passedClanDescription, string passedClanWebSite) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZZ", passedClanName, passedClanTag, passedClanDescription, passedClanWebSite);
+			netRooms[NetRoomType.Info].connection.Send("ZZ", passedClanName, passedClanTag, passedClanDescription, passedClanWebSite);
 		}
 	}
 	
 	public void LeaveClan() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("XA");
+			netRooms[NetRoomType.Info].connection.Send("XA");
 		}
 	}
 	
 	public void KickFromClan(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZX", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZX", passedPlayerID);
 		}
 	}
 	
 	public void InviteToClan(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZY", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZY", passedPlayerID);
 		}
 	}
 	
 	public void AcceptInviteToClan() {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZW");
+			netRooms[NetRoomType.Info].connection.Send("ZW");
 		}
 	}
 	
 	//client buttons have been pressed to update
 	public void ClanPromote(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZH", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZH", passedPlayerID);
 		}
 	}
 	
 	public void ClanDemote(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZI", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZI", passedPlayerID);
 		}
 	}
 	
 	public void ClanGameServersPromote(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZJ", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZJ", passedPlayerID);
 		}
 	}
 	
 	public void ClanGameServersDemote(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZK", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZK", passedPlayerID);
 		}
 	}
 	
 	public void ClanVoiceServersPromote(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZL", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZL", passedPlayerID);
 		}
 	}
 	
 	public void ClanVoiceServersDemote(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZM", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZM", passedPlayerID);
 		}
 	}
 	
 	public void RequestExtendedPlayerProfile(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZT", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZT", passedPlayerID);
 		}
 	}
 	
 	public void RequestVoiceExtendedPlayerProfile(string passedPlayerID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("ZT", passedPlayerID);
+			netRooms[NetRoomType.Info].connection.Send("ZT", passedPlayerID);
 		}
 	}
 	
 	public void AdminServerKick(string passedPlayerID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("AF", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("AF", passedPlayerID);
 		}
 	}
 	
 	public void AdminVoiceServerKick(string passedPlayerID) {
 		if (joinedVoiceRoom) {
-			netRooms[1].connection.Send("AF", passedPlayerID);
+			netRooms[NetRoomType.Voice].connection.Send("AF", passedPlayerID);
 		}
 	}
 	
 	public void VoteServerKick(string passedPlayerID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("AG", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("AG", passedPlayerID);
 		}
 	}
 	
 	public void VoteVoiceServerKick(string passedPlayerID) {
 		if (joinedVoiceRoom) {
-			netRooms[1].connection.Send("AG", passedPlayerID);
+			netRooms[NetRoomType.Voice].connection.Send("AG", passedPlayerID);
 		}
 	}
 	
 	public void AdminServerIPBan(string passedPlayerID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("AH", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("AH", passedPlayerID);
 		}
 	}
 	
 	public void AdminVoiceServerIPBan(string passedPlayerID) {
 		if (joinedVoiceRoom) {
-			netRooms[1].connection.Send("AH", passedPlayerID);
+			netRooms[NetRoomType.Voice].connection.Send("AH", passedPlayerID);
 		}
 	}
 	
 	public void VoteServerIPBan(string passedPlayerID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("AI", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("AI", passedPlayerID);
 		}
 	}
 	
 	public void VoteVoiceServerIPBan(string passedPlayerID) {
 		if (joinedVoiceRoom) {
-			netRooms[1].connection.Send("AI", passedPlayerID);
+			netRooms[NetRoomType.Voice].connection.Send("AI", passedPlayerID);
 		}
 	}
 	
 	public void ReportLanguage(string passedPlayerID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("AJ", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("AJ", passedPlayerID);
 		}
 	}
 	
 	public void ReportVoiceLanguage(string passedPlayerID) {
 		if (joinedVoiceRoom) {
-			netRooms[1].connection.Send("AJ", passedPlayerID);
+			netRooms[NetRoomType.Voice].connection.Send("AJ", passedPlayerID);
 		}
 	}
 	
 	public void ReportHacking(string passedPlayerID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("AK", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("AK", passedPlayerID);
 		}
 	}
 	
 	public void ReportVoiceHacking(string passedPlayerID) {
 		if (joinedVoiceRoom) {
-			netRooms[1].connection.Send("AK", passedPlayerID);
+			netRooms[NetRoomType.Voice].connection.Send("AK", passedPlayerID);
 		}
 	}
 	
@@ -3396,60 +3394,56 @@ public class GameManager : MonoBehaviour
 		VehicleManager.thisInstance.SetVehicleType(passedVehicleType);
 		
 		if (joinedroom) {
-			netRooms[0].connection.Send("AB", (int)passedVehicleType);
+			netRooms[NetRoomType.Game].connection.Send("AB", (int)passedVehicleType);
 		}
 	}
 	
 	public void RequestItemPickup(string passedItemID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("S", passedItemID);
+			netRooms[NetRoomType.Game].connection.Send("S", passedItemID);
 		}
 	}
 	
 	public void RequestItemType(string passedItemID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("T", passedItemID);
+			netRooms[NetRoomType.Game].connection.Send("T", passedItemID);
 		}
 	}
 	
 	public void SetCurrentWeaponTypeToUse(string passedWeaponType) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("R", passedWeaponType);
+			netRooms[NetRoomType.Game].connection.Send("R", passedWeaponType);
 		}
 	}
 	
-	/// <summary>
-	/// The fixed 2 is the vehicle type requested.
-	/// </summary>
 	public void RequestHelicopter(string passedVehicleID) {
 		if (joinedroom) {
-			//2 is hardcoded for helicopter
-			netRooms[0].connection.Send("AC", passedVehicleID, 2);
+			netRooms[NetRoomType.Game].connection.Send("AC", passedVehicleID, VehicleManager.vehicleTypeHelicopter);
 		}
 	}
 	
 	public void ExitVehicle() {
 		if (joinedroom) {
-			netRooms[0].connection.Send("AD");
+			netRooms[NetRoomType.Game].connection.Send("AD");
 		}
 	}
 		
 	public void SendCapturePointState(int passedCapturePointID, bool passedCapturePointState) {
 		//Only if connected
 		if (joinedroom) {
-			netRooms[0].connection.Send("AE", passedCapturePointID, passedCapturePointState);
+			netRooms[NetRoomType.Game].connection.Send("AE", passedCapturePointID, passedCapturePointState);
 		}
 	}
 	
 	public void SwitchPlayerTeam() {
 		if (joinedroom) {
-			netRooms[0].connection.Send("O");
+			netRooms[NetRoomType.Game].connection.Send("O");
 		}
 	}
 	
 	public void PlayerHasRespawned() {
 		if (joinedroom) {
-			netRooms[0].connection.Send("Q");
+			netRooms[NetRoomType.Game].connection.Send("Q");
 		}
 		
 		//reset mouse lock after respawning
@@ -3478,27 +3472,27 @@ public class GameManager : MonoBehaviour
 	
 	public void IWasKilledByZombie(string passedPlayerID) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("P", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("P", passedPlayerID);
 		}
 	}
 	
 	public void ApplyDamageFromNPC() {
 		if (joinedroom) {
-			netRooms[0].connection.Send("X");
+			netRooms[NetRoomType.Game].connection.Send("X");
 		}
 	}
 	
 	public void ApplyDamageToNetworkPlayer(string passedPlayerID) {
 		CrossHairManager.instance.ShowCrossHairHit(true);
 		if (joinedroom) {
-			netRooms[0].connection.Send("V", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("V", passedPlayerID);
 		}
 	}
 	
 	public void ApplyDamageToNetworkPlayerHS(string passedPlayerID) {
 		CrossHairManager.instance.ShowCrossHairHit(true);
 		if (joinedroom) {
-			netRooms[0].connection.Send("W", passedPlayerID);
+			netRooms[NetRoomType.Game].connection.Send("W", passedPlayerID);
 		}
 	}
 	
@@ -3508,37 +3502,37 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public static void ApplyDamageToMob(string zombieIDValue) {
 		if (joinedroom) {
-			instance.netRooms[0].connection.Send("Y", zombieIDValue);
+			instance.netRooms[NetRoomType.Game].connection.Send("Y", zombieIDValue);
 		}
 	}
 	
 	public static void ApplyDamageToMob100(string zombieIDValue) {
 		if (joinedroom) {
-			instance.netRooms[0].connection.Send("Z", zombieIDValue);
+			instance.netRooms[NetRoomType.Game].connection.Send("Z", zombieIDValue);
 		}
 	}
 	
 	public static void KilledMob(string zombieIDValue) {
 		if (joinedroom) {
-			instance.netRooms[0].connection.Send("K", zombieIDValue);
+			instance.netRooms[NetRoomType.Game].connection.Send("K", zombieIDValue);
 		}
 	}
 	
 	public void BuyWeapon(string weaponName) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("N", weaponName);
+			netRooms[NetRoomType.Game].connection.Send("N", weaponName);
 		}
 	}
 	
 	public void CollectWeapon(string weaponName) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("M", weaponName);
+			netRooms[NetRoomType.Game].connection.Send("M", weaponName);
 		}
 	}
 	
 	public void WithDrawVirtualBalance(float amount) {
 		if (joinedroom) {
-			netRooms[0].connection.Send("L", amount);
+			netRooms[NetRoomType.Game].connection.Send("L", amount);
 		}
 	}
 	
@@ -3564,13 +3558,13 @@ public class GameManager : MonoBehaviour
 	
 	public void RewardReceiptVerify(long rewardReceiptID) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("DB", rewardReceiptID);
+			netRooms[NetRoomType.Info].connection.Send("DB", rewardReceiptID);
 		}
 	}
 	
 	public void BuyPremiumCurrency(long passedPremiumCurrencyTypeID, long storeTypeID, string storePurchaseID, string storeReceipt, string storeSignature) {
 		if (joinedInfoRoom) {
-			netRooms[2].connection.Send("CG", passedPremiumCurrencyTypeID, storeTypeID, storePurchaseID, storeReceipt, storeSignature);
+			netRooms[NetRoomType.Info].connection.Send("CG", passedPremiumCurrencyTypeID, storeTypeID, storePurchaseID, storeReceipt, storeSignature);
 		}
 	}
 	
@@ -3723,7 +3717,7 @@ public class GameManager : MonoBehaviour
 	}
 	
 	private void handleInfoMessage(object sender, Message m) {
-    	netRooms[2].msgList.Add(m);
+    	netRooms[NetRoomType.Info].msgList.Add(m);
 	}
 	
 	/// <summary>
@@ -3731,11 +3725,11 @@ public class GameManager : MonoBehaviour
 	/// objects must only be touched from the main thread.
 	/// </summary>
 	private void handleMessage(object sender, Message m) {
-    	netRooms[0].msgList.Add(m);
+    	netRooms[NetRoomType.Game].msgList.Add(m);
 	}
 	
 	private void handleVoiceMessage(object sender, Message m) {
-    	netRooms[1].msgList.Add(m);
+    	netRooms[NetRoomType.Voice].msgList.Add(m);
 	}
 	
 	/// <summary>
@@ -3754,8 +3748,8 @@ public class GameManager : MonoBehaviour
 		
 		ForceDevServerCheck();
 		
-		if (netRooms[2].connection != null) {
-	        netRooms[2].connection.Disconnect();
+		if (netRooms[NetRoomType.Info].connection != null) {
+	        netRooms[NetRoomType.Info].connection.Disconnect();
 		}
 		
 		//This roomname is generic so there is only one info room
@@ -3768,8 +3762,8 @@ public class GameManager : MonoBehaviour
 			null,
 
 			delegate(Connection connection) {
-				netRooms[2].connection = connection;
-    	        netRooms[2].connection.OnMessage += handleInfoMessage;            
+				netRooms[NetRoomType.Info].connection = connection;
+    	        netRooms[NetRoomType.Info].connection.OnMessage += handleInfoMessage;            
 				joinedInfoRoom = true;
 	        	SetConnectionResults(ConnectionResultTypes.InfoRoomConnectionSuccessful);
         	}, 
