@@ -185,15 +185,15 @@ public partial class GameManagerMenu : MonoBehaviour
 		{
 			// Total is online plus offline, e.g. 4 online and 9 offline gives "4 Online - 13
 			// Total".
-			int num = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
-			GUILayout.Label(GameManager.clanMembersListOnline.Count + " Online - " + num + " Total - " + loginTitleMessage);
+			int totalMembers = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
+			GUILayout.Label(GameManager.clanMembersListOnline.Count + " Online - " + totalMembers + " Total - " + loginTitleMessage);
 			listCounter = 0;
-			foreach (KeyValuePair<string, string> item in GameManager.clanMembersListOnline)
+			foreach (KeyValuePair<string, string> member in GameManager.clanMembersListOnline)
 			{
 				listCounter++;
-				tempPlayerID = item.Key;
+				tempPlayerID = member.Key;
 				// The display name strips the substrings "simple" and "kong" from the ID; the
-				// unstripped item.Key is still what is sent with the profile request.
+				// unstripped member.Key is still what is sent with the profile request.
 				tempPlayerID = tempPlayerID.Replace("simple", string.Empty);
 				tempPlayerID = tempPlayerID.Replace("kong", string.Empty);
 				GUILayout.BeginHorizontal(GUI.skin.box);
@@ -205,8 +205,8 @@ public partial class GameManagerMenu : MonoBehaviour
 					// Profiles are hidden until the requested profile arrives, so the profile
 					// screen does not show the previous player's data.
 					GameManager.showProfiles = false;
-					netPlayerProfileID = item.Key;
-					GameManager.instance.RequestExtendedPlayerProfile(item.Key);
+					netPlayerProfileID = member.Key;
+					GameManager.instance.RequestExtendedPlayerProfile(member.Key);
 					displayScreenType = DisplayScreenTypes.NetPlayerProfile;
 				}
 				GUILayout.EndHorizontal();
@@ -222,16 +222,16 @@ public partial class GameManagerMenu : MonoBehaviour
 		GobalTopButtonsNavigation();
 		viewingIsClanMemberList = true;
 		clanMembersListPosition = GUILayout.BeginScrollView(clanMembersListPosition, false, false, GUILayout.Height(globalScrollableAreaHeight));
-		int num = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
-		GUILayout.Label(num + " Total - " + loginTitleMessage);
+		int totalMembers = GameManager.clanMembersListOnline.Count + GameManager.clanMembersListOffline.Count;
+		GUILayout.Label(totalMembers + " Total - " + loginTitleMessage);
 		GUILayout.BeginHorizontal();
 		GUILayout.BeginVertical();
 		GUILayout.Label(GameManager.clanMembersListOnline.Count + " Online");
 		listCounter = 0;
-		foreach (KeyValuePair<string, string> item in GameManager.clanMembersListOnline)
+		foreach (KeyValuePair<string, string> onlineMember in GameManager.clanMembersListOnline)
 		{
 			listCounter++;
-			tempPlayerID = item.Key;
+			tempPlayerID = onlineMember.Key;
 			tempPlayerID = tempPlayerID.Replace("simple", string.Empty);
 			tempPlayerID = tempPlayerID.Replace("kong", string.Empty);
 			GUILayout.BeginHorizontal(GUI.skin.box);
@@ -239,8 +239,8 @@ public partial class GameManagerMenu : MonoBehaviour
 			{
 				loginTitleMessage = "Processing Player Profile Request";
 				GameManager.showProfiles = false;
-				netPlayerProfileID = item.Key;
-				GameManager.instance.RequestExtendedPlayerProfile(item.Key);
+				netPlayerProfileID = onlineMember.Key;
+				GameManager.instance.RequestExtendedPlayerProfile(onlineMember.Key);
 				displayScreenType = DisplayScreenTypes.NetPlayerProfile;
 			}
 			GUILayout.EndHorizontal();
@@ -250,20 +250,20 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUILayout.BeginVertical();
 		GUILayout.Label(GameManager.clanMembersListOffline.Count + " Offline");
 		// Offline entries use a separate counter so both columns number from 1.
-		listCounter2 = 0;
-		foreach (KeyValuePair<string, string> item2 in GameManager.clanMembersListOffline)
+		offlineListCounter = 0;
+		foreach (KeyValuePair<string, string> offlineMember in GameManager.clanMembersListOffline)
 		{
-			listCounter2++;
-			tempPlayerID = item2.Key;
+			offlineListCounter++;
+			tempPlayerID = offlineMember.Key;
 			tempPlayerID = tempPlayerID.Replace("simple", string.Empty);
 			tempPlayerID = tempPlayerID.Replace("kong", string.Empty);
 			GUILayout.BeginHorizontal(GUI.skin.box);
-			if (GUILayout.Button(listCounter2 + ": " + tempPlayerID, GUILayout.Width(165f), GUILayout.Height(globalButtonHeight)))
+			if (GUILayout.Button(offlineListCounter + ": " + tempPlayerID, GUILayout.Width(165f), GUILayout.Height(globalButtonHeight)))
 			{
 				loginTitleMessage = "Processing Player Profile Request";
 				GameManager.showProfiles = false;
-				netPlayerProfileID = item2.Key;
-				GameManager.instance.RequestExtendedPlayerProfile(item2.Key);
+				netPlayerProfileID = offlineMember.Key;
+				GameManager.instance.RequestExtendedPlayerProfile(offlineMember.Key);
 				displayScreenType = DisplayScreenTypes.NetPlayerProfile;
 			}
 			GUILayout.EndHorizontal();
@@ -280,15 +280,7 @@ public partial class GameManagerMenu : MonoBehaviour
 		GobalTopButtonsNavigation();
 		clanListPosition = GUILayout.BeginScrollView(clanListPosition, false, false, GUILayout.Height(globalScrollableAreaHeight));
 		GUILayout.BeginVertical();
-		string text = string.Empty;
-		text = text + GameManager.clanList.Count;
-		text += " Clans From ";
-		text = text + GameManager.clanSearchStart;
-		text += " To ";
-		text = text + GameManager.clanSearchEnd;
-		text += " - ";
-		text += loginTitleMessage;
-		GUILayout.Label(text);
+		GUILayout.Label(GameManager.clanList.Count + " Clans From " + GameManager.clanSearchStart + " To " + GameManager.clanSearchEnd + " - " + loginTitleMessage);
 		GUILayout.BeginHorizontal();
 		// Letters are laid out nine per row: IsModulo(i, 9) closes the current horizontal group
 		// and opens a new one, so the Begin/End pairs stay balanced.
@@ -328,10 +320,10 @@ public partial class GameManagerMenu : MonoBehaviour
 		}
 		GUILayout.EndHorizontal();
 		listCounter = 0;
-		foreach (KeyValuePair<int, string> item in GameManager.clanList)
+		foreach (KeyValuePair<int, string> clan in GameManager.clanList)
 		{
 			listCounter++;
-			tempPlayerID = item.Value;
+			tempPlayerID = clan.Value;
 			tempPlayerID = tempPlayerID.Replace("simple", string.Empty);
 			tempPlayerID = tempPlayerID.Replace("kong", string.Empty);
 			GUILayout.BeginHorizontal();
@@ -339,19 +331,19 @@ public partial class GameManagerMenu : MonoBehaviour
 			{
 				loginTitleMessage = "Processing Clan Profile Request";
 				GameManager.showProfiles = false;
-				GameManager.instance.RequestClanProfileByName(item.Value);
+				GameManager.instance.RequestClanProfileByName(clan.Value);
 				displayScreenType = DisplayScreenTypes.ClanProfile;
 			}
 			GUILayout.Space(5f);
-			string text2 = "# " + listCounter + "  -  ";
+			string clanLabel = "# " + listCounter + "  -  ";
 			// The member count is looked up by the same int key as the clan list; when it is
 			// missing the label just omits the number.
-			if (GameManager.clanListTotalMembers.ContainsKey(item.Key))
+			if (GameManager.clanListTotalMembers.ContainsKey(clan.Key))
 			{
-				text2 += GameManager.clanListTotalMembers[item.Key];
+				clanLabel += GameManager.clanListTotalMembers[clan.Key];
 			}
-			text2 = text2 + " Members  -  " + tempPlayerID;
-			GUILayout.Label(text2, GUILayout.Width(270f));
+			clanLabel = clanLabel + " Members  -  " + tempPlayerID;
+			GUILayout.Label(clanLabel, GUILayout.Width(270f));
 			GUILayout.EndHorizontal();
 			GUILayout.Space(globalButtonSpacer);
 		}
@@ -368,8 +360,8 @@ public partial class GameManagerMenu : MonoBehaviour
 		// closed, keeping the layout groups balanced.
 		if (GameManager.yourClanID != string.Empty && GameManager.yourClanRank >= 3)
 		{
-			int num = GameManager.clanApplicationsList.Count;
-			GUILayout.Label(num + " Total - " + loginTitleMessage);
+			int totalApplications = GameManager.clanApplicationsList.Count;
+			GUILayout.Label(totalApplications + " Total - " + loginTitleMessage);
 			GUILayout.BeginHorizontal();
 			GUILayout.BeginVertical();
 			listCounter = 0;

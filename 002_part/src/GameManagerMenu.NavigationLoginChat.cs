@@ -188,10 +188,10 @@ public partial class GameManagerMenu : MonoBehaviour {
 		} 
 		
 		scrollPosition = GUILayout.BeginScrollView(scrollPosition);
-		int x = entries.Count;
+		int entriesLeft = entries.Count;
 		foreach(ChatEntry entry in entries) {
 			
-			if(x <= linesToDisplay){
+			if(entriesLeft <= linesToDisplay){
 				
 				GUILayout.BeginHorizontal();
 				if(!entry.mine){ 
@@ -228,7 +228,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 				GUILayout.EndHorizontal();
 			}
 			
-			x = x - 1;
+			entriesLeft = entriesLeft - 1;
 		}
 		
 		GUILayout.EndScrollView();
@@ -262,10 +262,10 @@ public partial class GameManagerMenu : MonoBehaviour {
 		} 
 		
 		miniEventScrollPosition = GUILayout.BeginScrollView(miniEventScrollPosition);
-		int x = miniEventEntries.Count;
+		int entriesLeft = miniEventEntries.Count;
 		foreach(ChatEntry entry in miniEventEntries) {
 			
-			if(x < linesToDisplay){
+			if(entriesLeft < linesToDisplay){
 				
 				GUILayout.BeginHorizontal();
 
@@ -298,7 +298,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 				
 				GUILayout.EndHorizontal();
 			}
-			x = x - 1;
+			entriesLeft = entriesLeft - 1;
 		}
 
 		GUILayout.EndScrollView();
@@ -353,10 +353,10 @@ public partial class GameManagerMenu : MonoBehaviour {
 		GUILayout.EndHorizontal();
 
 		scrollPosition = GUILayout.BeginScrollView(scrollPosition);
-		int x = entries.Count;
+		int entriesLeft = entries.Count;
 		foreach(ChatEntry entry in entries) {
 			
-			if(x < 14){
+			if(entriesLeft < 14){
 				
 				GUILayout.BeginHorizontal();
 				if(!entry.mine){ 
@@ -392,7 +392,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 				
 				GUILayout.EndHorizontal();
 			}
-			x = x - 1;
+			entriesLeft = entriesLeft - 1;
 		}
 		
 		GUILayout.EndScrollView();

@@ -449,13 +449,12 @@ public partial class GameManagerMenu : MonoBehaviour {
 		
 		float val;
 		
-		float steps2 = (float)steps;
 		// Draws steps + 1 ticks, both ends included, so steps must be positive; 0 would divide 0
 		// by 0. With steps 4 the ticks land 5, 54, 103, 152 and 201 px past margin.
 		for(int i = 0; i <= steps; i++){//stepping count 0 origin
 			
-			val = (float)i;
-			val /= steps2;
+			val = i;
+			val /= steps;
 	
 			rect.x = margin + 5 + (val * 196);
 	
@@ -491,7 +490,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 		GUILayout.Label(name);
 		// The float-to-int cast truncates, so vmax is only returned with the thumb at the far end;
 		// 19.9 becomes 19.
-		v = (int)GUILayout.HorizontalSlider ((float)v, (float)vmin, (float)vmax, GUILayout.Width(sliderSize));
+		v = (int)GUILayout.HorizontalSlider (v, vmin, vmax, GUILayout.Width(sliderSize));
 		GUILayout.EndVertical();
 		
 		GUILayout.EndHorizontal();

@@ -9,7 +9,7 @@ public partial class GameManagerMenu : MonoBehaviour
 		this.GobalTopButtonsNavigation();
 		this.playerProfileListPosition = GUILayout.BeginScrollView(this.playerProfileListPosition, false, false, new GUILayoutOption[]
 		{
-			GUILayout.Height((float)this.globalScrollableAreaHeight)
+			GUILayout.Height(this.globalScrollableAreaHeight)
 		});
 		GUILayout.Label(this.loginTitleMessage, new GUILayoutOption[0]);
 		// A guest target and a guest viewer are checked in this order, so a guest viewer always
@@ -57,7 +57,7 @@ public partial class GameManagerMenu : MonoBehaviour
 			if (GameManager.extendedPlayerProfiles[this.netPlayerProfileID].playerClanID != string.Empty && GUILayout.Button("CLAN", new GUILayoutOption[]
 			{
 				GUILayout.Width(40f),
-				GUILayout.Height((float)this.globalButtonHeight)
+				GUILayout.Height(this.globalButtonHeight)
 			}))
 			{
 				this.loginTitleMessage = "Processing Clan Profile Request";
@@ -129,8 +129,8 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		if (GUILayout.Button("REPORT", new GUILayoutOption[]
 		{
-			GUILayout.Width((float)this.globalButtonWidth_assigned),
-			GUILayout.Height((float)this.globalButtonHeight)
+			GUILayout.Width(this.globalButtonWidth_assigned),
+			GUILayout.Height(this.globalButtonHeight)
 		}))
 		{
 			// REPORT and CLAN each toggle their own panel, and choosing one replaces the other, so
@@ -147,8 +147,8 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUILayout.Space(10f);
 		if (GUILayout.Button("CLAN", new GUILayoutOption[]
 		{
-			GUILayout.Width((float)this.globalButtonWidth_assigned),
-			GUILayout.Height((float)this.globalButtonHeight)
+			GUILayout.Width(this.globalButtonWidth_assigned),
+			GUILayout.Height(this.globalButtonHeight)
 		}))
 		{
 			if (this.currentDisplayProfileType == GameManagerMenu.DisplayProfileTypes.Clan)
@@ -172,8 +172,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				// drawn.
 				if (GameManager.extendedPlayerProfiles[this.netPlayerProfileID].playerCurrentGameServer != string.Empty && GameManager.extendedPlayerProfiles[this.netPlayerProfileID].playerCurrentVoiceServer != string.Empty && GUILayout.Button("JOIN THEIR VOICE CHAT SERVER", new GUILayoutOption[]
 				{
-					GUILayout.Width((float)this.globalButtonWidth_assigned),
-					GUILayout.Height((float)this.globalButtonHeight)
+					GUILayout.Width(this.globalButtonWidth_assigned),
+					GUILayout.Height(this.globalButtonHeight)
 				}))
 				{
 					// On the Kongregate web build voice chat is refused and only the three status
@@ -207,8 +207,8 @@ public partial class GameManagerMenu : MonoBehaviour
 					GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 					if (GUILayout.Button("CLAN PROMOTE", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.ClanPromote(this.netPlayerProfileID);
@@ -221,8 +221,8 @@ public partial class GameManagerMenu : MonoBehaviour
 						GUILayout.Space(10f);
 						if (GUILayout.Button("CLAN DEMOTE", new GUILayoutOption[]
 						{
-							GUILayout.Width((float)this.globalButtonWidth_assigned),
-							GUILayout.Height((float)this.globalButtonHeight)
+							GUILayout.Width(this.globalButtonWidth_assigned),
+							GUILayout.Height(this.globalButtonHeight)
 						}))
 						{
 							this.gameManager.ClanDemote(this.netPlayerProfileID);
@@ -238,8 +238,8 @@ public partial class GameManagerMenu : MonoBehaviour
 					GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 					if (GUILayout.Button("GAME SERVERS PROMOTE", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.ClanGameServersPromote(this.netPlayerProfileID);
@@ -250,8 +250,8 @@ public partial class GameManagerMenu : MonoBehaviour
 						GUILayout.Space(10f);
 						if (GUILayout.Button("GAME SERVERS DEMOTE", new GUILayoutOption[]
 						{
-							GUILayout.Width((float)this.globalButtonWidth_assigned),
-							GUILayout.Height((float)this.globalButtonHeight)
+							GUILayout.Width(this.globalButtonWidth_assigned),
+							GUILayout.Height(this.globalButtonHeight)
 						}))
 						{
 							this.gameManager.ClanGameServersDemote(this.netPlayerProfileID);
@@ -267,8 +267,8 @@ public partial class GameManagerMenu : MonoBehaviour
 					GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 					if (GUILayout.Button("VOICE CHAT PROMOTE", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.ClanVoiceServersPromote(this.netPlayerProfileID);
@@ -279,8 +279,8 @@ public partial class GameManagerMenu : MonoBehaviour
 						GUILayout.Space(10f);
 						if (GUILayout.Button("VOICE CHAT DEMOTE", new GUILayoutOption[]
 						{
-							GUILayout.Width((float)this.globalButtonWidth_assigned),
-							GUILayout.Height((float)this.globalButtonHeight)
+							GUILayout.Width(this.globalButtonWidth_assigned),
+							GUILayout.Height(this.globalButtonHeight)
 						}))
 						{
 							this.gameManager.ClanVoiceServersDemote(this.netPlayerProfileID);
@@ -298,8 +298,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("INVITE TO CLAN", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.InviteToClan(this.netPlayerProfileID);
@@ -314,8 +314,8 @@ public partial class GameManagerMenu : MonoBehaviour
 					{
 						if (GUILayout.Button("KICK FROM CLAN", new GUILayoutOption[]
 						{
-							GUILayout.Width((float)this.globalButtonWidth_assigned),
-							GUILayout.Height((float)this.globalButtonHeight)
+							GUILayout.Width(this.globalButtonWidth_assigned),
+							GUILayout.Height(this.globalButtonHeight)
 						}))
 						{
 							this.showingConfirmKick = true;
@@ -328,8 +328,8 @@ public partial class GameManagerMenu : MonoBehaviour
 						this.globalButtonWidth_assigned = this.globalButtonWidth_2;
 						if (GUILayout.Button("CANCEL KICK", new GUILayoutOption[]
 						{
-							GUILayout.Width((float)this.globalButtonWidth_assigned),
-							GUILayout.Height((float)this.globalButtonHeight)
+							GUILayout.Width(this.globalButtonWidth_assigned),
+							GUILayout.Height(this.globalButtonHeight)
 						}))
 						{
 							this.showingConfirmKick = false;
@@ -337,8 +337,8 @@ public partial class GameManagerMenu : MonoBehaviour
 						GUILayout.Space(10f);
 						if (GUILayout.Button("CONFIRM: KICK FROM CLAN", new GUILayoutOption[]
 						{
-							GUILayout.Width((float)this.globalButtonWidth_assigned),
-							GUILayout.Height((float)this.globalButtonHeight)
+							GUILayout.Width(this.globalButtonWidth_assigned),
+							GUILayout.Height(this.globalButtonHeight)
 						}))
 						{
 							// showingConfirmKick is a member field rather than one per profile, so
@@ -368,8 +368,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("ADMIN KICK", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.AdminServerKick(this.netPlayerProfileID);
@@ -381,8 +381,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("ADMIN IP BAN", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.AdminServerIPBan(this.netPlayerProfileID);
@@ -398,8 +398,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("VOTE KICK", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						// The flag lives on the shared player entry, so it resets only if that
@@ -412,8 +412,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				}
 				if (!GameManager.players[this.netPlayerProfileID].voteServerIPBan && GameManager.banVoteRequests > 0 && GUILayout.Button("VOTE IP BAN", new GUILayoutOption[]
 				{
-					GUILayout.Width((float)this.globalButtonWidth_assigned),
-					GUILayout.Height((float)this.globalButtonHeight)
+					GUILayout.Width(this.globalButtonWidth_assigned),
+					GUILayout.Height(this.globalButtonHeight)
 				}))
 				{
 					GameManager.players[this.netPlayerProfileID].voteServerIPBan = true;
@@ -428,8 +428,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("REPORT LANGUAGE", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						GameManager.players[this.netPlayerProfileID].reportLanguage = true;
@@ -440,8 +440,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				}
 				if (!GameManager.players[this.netPlayerProfileID].reportHacking && GameManager.hackingFlagRequests > 0 && GUILayout.Button("REPORT HACKING", new GUILayoutOption[]
 				{
-					GUILayout.Width((float)this.globalButtonWidth_assigned),
-					GUILayout.Height((float)this.globalButtonHeight)
+					GUILayout.Width(this.globalButtonWidth_assigned),
+					GUILayout.Height(this.globalButtonHeight)
 				}))
 				{
 					GameManager.players[this.netPlayerProfileID].reportHacking = true;
@@ -461,8 +461,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("ADMIN KICK", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.AdminVoiceServerKick(this.netPlayerProfileID);
@@ -474,8 +474,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("ADMIN IP BAN", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						this.gameManager.AdminVoiceServerIPBan(this.netPlayerProfileID);
@@ -488,8 +488,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("VOTE KICK", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						GameManager.voicePlayers[this.netPlayerProfileID].voteServerKick = true;
@@ -500,8 +500,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				}
 				if (!GameManager.voicePlayers[this.netPlayerProfileID].voteServerIPBan && GameManager.banVoteRequests > 0 && GUILayout.Button("VOTE IP BAN", new GUILayoutOption[]
 				{
-					GUILayout.Width((float)this.globalButtonWidth_assigned),
-					GUILayout.Height((float)this.globalButtonHeight)
+					GUILayout.Width(this.globalButtonWidth_assigned),
+					GUILayout.Height(this.globalButtonHeight)
 				}))
 				{
 					GameManager.voicePlayers[this.netPlayerProfileID].voteServerIPBan = true;
@@ -514,8 +514,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				{
 					if (GUILayout.Button("REPORT LANGUAGE", new GUILayoutOption[]
 					{
-						GUILayout.Width((float)this.globalButtonWidth_assigned),
-						GUILayout.Height((float)this.globalButtonHeight)
+						GUILayout.Width(this.globalButtonWidth_assigned),
+						GUILayout.Height(this.globalButtonHeight)
 					}))
 					{
 						GameManager.voicePlayers[this.netPlayerProfileID].reportLanguage = true;
@@ -528,8 +528,8 @@ public partial class GameManagerMenu : MonoBehaviour
 				}
 				if (!GameManager.voicePlayers[this.netPlayerProfileID].reportHacking && GameManager.hackingFlagRequests > 0 && GUILayout.Button("REPORT HACKING", new GUILayoutOption[]
 				{
-					GUILayout.Width((float)this.globalButtonWidth_assigned),
-					GUILayout.Height((float)this.globalButtonHeight)
+					GUILayout.Width(this.globalButtonWidth_assigned),
+					GUILayout.Height(this.globalButtonHeight)
 				}))
 				{
 					GameManager.voicePlayers[this.netPlayerProfileID].reportHacking = true;
@@ -559,14 +559,14 @@ public partial class GameManagerMenu : MonoBehaviour
 		GUILayout.EndHorizontal();
 		// listCounter is a member field reset for each list, so each team's numbering starts at 1.
 		this.listCounter = 0;
-		foreach (PlayerProfile current in passedTeamPlayersList)
+		foreach (PlayerProfile player in passedTeamPlayersList)
 		{
 			this.listCounter++;
 			GUILayout.BeginHorizontal("box", new GUILayoutOption[]
 			{
 				GUILayout.Width(210f)
 			});
-			this.tempPlayerID = current.playerID;
+			this.tempPlayerID = player.playerID;
 			this.tempPlayerID = this.tempPlayerID.Replace("simple", string.Empty);
 			this.tempPlayerID = this.tempPlayerID.Replace("kong", string.Empty);
 			// Clicking the row number sets the profile target first, then requests the extended
@@ -575,13 +575,13 @@ public partial class GameManagerMenu : MonoBehaviour
 			if (GUILayout.Button(this.listCounter.ToString(), new GUILayoutOption[]
 			{
 				GUILayout.Width(35f),
-				GUILayout.Height((float)this.globalButtonHeight)
+				GUILayout.Height(this.globalButtonHeight)
 			}))
 			{
 				this.loginTitleMessage = "Processing Player Profile Request";
 				GameManager.showProfiles = false;
-				this.netPlayerProfileID = current.playerID;
-				GameManager.instance.RequestExtendedPlayerProfile(current.playerID);
+				this.netPlayerProfileID = player.playerID;
+				GameManager.instance.RequestExtendedPlayerProfile(player.playerID);
 				this.displayScreenType = GameManagerMenu.DisplayScreenTypes.NetPlayerProfile;
 			}
 			// BAN is shown to the game server creator and to the one listed id. It sends the same
@@ -591,20 +591,20 @@ public partial class GameManagerMenu : MonoBehaviour
 				if (GUILayout.Button("BAN", new GUILayoutOption[]
 				{
 					GUILayout.Width(35f),
-					GUILayout.Height((float)this.globalButtonHeight)
+					GUILayout.Height(this.globalButtonHeight)
 				}))
 				{
-					this.gameManager.AdminServerIPBan(current.playerID);
+					this.gameManager.AdminServerIPBan(player.playerID);
 					this.loginTitleMessage = "BAN COMMAND SENT";
 				}
 			}
 			// Your own row is green and clanmates are orange. The empty-id check stops players
 			// without a clan from all matching each other.
-			if (GameManager.yourPlayerID == current.playerID)
+			if (GameManager.yourPlayerID == player.playerID)
 			{
 				GUI.contentColor = ColorsCustom.greenBright;
 			}
-			else if (GameManager.yourClanID == current.playerClanID && GameManager.yourClanID != string.Empty)
+			else if (GameManager.yourClanID == player.playerClanID && GameManager.yourClanID != string.Empty)
 			{
 				GUI.contentColor = ColorsCustom.orangeBright;
 			}
@@ -612,15 +612,15 @@ public partial class GameManagerMenu : MonoBehaviour
 			GUILayout.Space(4f);
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			this.ScoreboardLabel(this.tempPlayerID, 115);
-			this.ScoreboardLabel(current.kills.ToString(), 30);
-			this.ScoreboardLabel(current.deaths.ToString(), 30);
+			this.ScoreboardLabel(player.kills.ToString(), 30);
+			this.ScoreboardLabel(player.deaths.ToString(), 30);
 			GUILayout.EndHorizontal();
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-			this.ScoreboardLabel("[Rank: " + current.level.ToString() + "][Clan: " + current.playerClanTag + "]", 175);
+			this.ScoreboardLabel("[Rank: " + player.level.ToString() + "][Clan: " + player.playerClanTag + "]", 175);
 			GUILayout.EndHorizontal();
 			GUILayout.EndVertical();
 			GUILayout.EndHorizontal();
-			GUILayout.Space((float)this.globalButtonSpacer);
+			GUILayout.Space(this.globalButtonSpacer);
 			// contentColor is global IMGUI state, so it is reset to white after each row so the
 			// tint does not carry into later rows or other windows.
 			GUI.contentColor = Color.white;
@@ -635,7 +635,7 @@ public partial class GameManagerMenu : MonoBehaviour
 	{
 		GUILayout.Label(passedLabel, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)passedWidth)
+			GUILayout.Width(passedWidth)
 		});
 	}
 }

@@ -83,10 +83,9 @@ public partial class GameManagerMenu : MonoBehaviour {
 			
 				GUILayout.Label("Map: "+mapProfiles[selectedMapProfileListID].mapName + " [ "+ mapProfiles[selectedMapProfileListID].mapSize +" ]");
 				
-				string modeString = string.Empty;
-				modeString = modeString +"Modes: ";
+				string modeString = "Modes: ";
 				foreach(GameManager.GameModeTypes gameModeItem in mapProfiles[selectedMapProfileListID].availableGameModesList) {
-					modeString = modeString + "[ "+GameManager.GameModeStringTypes[(int)gameModeItem].ToString() + " ] ";
+					modeString = modeString + "[ "+GameManager.GameModeStringTypes[(int)gameModeItem] + " ] ";
 				}
 				
 				GUILayout.Label( modeString );
@@ -492,8 +491,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 						if(InGameMapWin.instance == null) {
 							// This needs a scene object named exactly "GlobalPlayerHealth". Find
 							// returns null if none exists, and the call after it would then fail.
-							GameObject globalHealthObject = GameObject.Find("GlobalPlayerHealth");
-							globalHealthObject.SendMessage("SpawnPlayer");
+							GameObject.Find("GlobalPlayerHealth").SendMessage("SpawnPlayer");
 							
 							gameManager.showingFinalScoreboard = false;
 							gameManager.deActivateMenu();

@@ -115,11 +115,11 @@ public partial class GameManagerMenu : MonoBehaviour
         {
             // This flag is passed to every map profile lookup below, so the version checks and the
             // Join action resolve the same profile.
-            bool showClanServers = false;
+            bool useBuilderMaps = false;
 
             if (displayScreenType == DisplayScreenTypes.BuilderServerList)
             {
-                showClanServers = true;
+                useBuilderMaps = true;
             }
             
             foreach (PlayerIOClient.RoomInfo details in roomInfoList)
@@ -145,7 +145,7 @@ public partial class GameManagerMenu : MonoBehaviour
                     if (details.RoomData.ContainsKey("MapVersionNumber") == true)
                     {
                         int.TryParse(details.RoomData["MapVersionNumber"], out convertedMapVersionNumber);
-                        displayMapVersionNumber = (float)convertedMapVersionNumber * 0.01f;
+                        displayMapVersionNumber = convertedMapVersionNumber * 0.01f;
                     }
 
                     // A CurrentPlayers entry in the room data takes precedence over OnlineUsers. A
@@ -177,7 +177,7 @@ public partial class GameManagerMenu : MonoBehaviour
                             GUILayout.Label("Game", GUILayout.Width(60));
                             GUILayout.EndVertical();
                         }
-                        else if (MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers) == null || MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers).mapVersionNumber < convertedMapVersionNumber)
+                        else if (MapManager.GetMapProfile(details.RoomData["MapID"], useBuilderMaps) == null || MapManager.GetMapProfile(details.RoomData["MapID"], useBuilderMaps).mapVersionNumber < convertedMapVersionNumber)
                         {
 
                             GUILayout.BeginVertical();
@@ -188,7 +188,7 @@ public partial class GameManagerMenu : MonoBehaviour
                             GUI.contentColor = Color.white;
                             GUILayout.EndVertical();
                         }
-                        else if (MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers).mapVersionNumber > convertedMapVersionNumber)
+                        else if (MapManager.GetMapProfile(details.RoomData["MapID"], useBuilderMaps).mapVersionNumber > convertedMapVersionNumber)
                         {
 
                             GUILayout.BeginVertical();
@@ -211,8 +211,8 @@ public partial class GameManagerMenu : MonoBehaviour
                             {
                                 GameManager.isEditorServer = false;
                             }
-                            assetBundleSceneLoader.LoadScene(MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers).sceneName, GameManager.isEditorServer ? "EditorLoaded" : "SceneLoaded");
-                            GameManager.mapNameToDownload = MapManager.GetMapProfile(details.RoomData["MapID"], showClanServers).mapID;
+                            assetBundleSceneLoader.LoadScene(MapManager.GetMapProfile(details.RoomData["MapID"], useBuilderMaps).sceneName, GameManager.isEditorServer ? "EditorLoaded" : "SceneLoaded");
+                            GameManager.mapNameToDownload = MapManager.GetMapProfile(details.RoomData["MapID"], useBuilderMaps).mapID;
                             gameManager.roomNameToJoin = details.Id;
                             // Safe to parse because the same value passed TryParse in the filter
                             // above.

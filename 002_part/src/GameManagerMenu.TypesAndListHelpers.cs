@@ -108,8 +108,7 @@ public partial class GameManagerMenu : MonoBehaviour
         }
 
         // The arguments are swapped (y against x) to get descending order.
-        int retval = y.kills.CompareTo(x.kills);
-        return retval;
+        return y.kills.CompareTo(x.kills);
     }
 
     /// <summary>
@@ -150,19 +149,18 @@ public partial class GameManagerMenu : MonoBehaviour
             yCurrentPlayers = y.OnlineUsers;
         }
 
-        int ownerCurrentPlayers = 0;
+        int xCurrentPlayers = 0;
         if (x.RoomData.ContainsKey("CurrentPlayers"))
         {
-            int.TryParse(x.RoomData["CurrentPlayers"], out ownerCurrentPlayers);
+            int.TryParse(x.RoomData["CurrentPlayers"], out xCurrentPlayers);
         }
         else
         {
-            ownerCurrentPlayers = x.OnlineUsers;
+            xCurrentPlayers = x.OnlineUsers;
         }
 
         // Descending order: 30 players sorts before 12.
-        int retval = yCurrentPlayers.CompareTo(ownerCurrentPlayers);
-        return retval;
+        return yCurrentPlayers.CompareTo(xCurrentPlayers);
     }
 
     /// <summary>

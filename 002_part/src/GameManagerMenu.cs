@@ -160,7 +160,7 @@ public partial class GameManagerMenu : MonoBehaviour {
 	
 	int listCounter = 0;
 	
-	int listCounter2 = 0;
+	int offlineListCounter = 0;
 	
 	[System.NonSerialized] public PlayerIOClient.RoomInfo[] clanRoomInfoArray;
 	
@@ -532,20 +532,18 @@ public partial class GameManagerMenu : MonoBehaviour {
 	/// </summary>
 	Rect OffsetUIScale(Rect passedRect)
 	{
-		Rect tempRectNew = new Rect(passedRect.x/tempDiffMultiplier,
+		return new Rect(passedRect.x/tempDiffMultiplier,
 		                            passedRect.y/tempDiffMultiplier,
 		                            passedRect.width/tempDiffMultiplier, 
 		                            passedRect.height/tempDiffMultiplier);
-		return tempRectNew;
 	}
 
 	Rect OffsetUIScaleMultiply(Rect passedRect)
 	{
-		Rect tempRectNew = new Rect(passedRect.x*tempDiffMultiplier,
+		return new Rect(passedRect.x*tempDiffMultiplier,
 		                            passedRect.y*tempDiffMultiplier,
 		                            passedRect.width*tempDiffMultiplier, 
 		                            passedRect.height*tempDiffMultiplier);
-		return tempRectNew;
 	}
 
 	/// <summary>
