@@ -36,9 +36,7 @@ public class BuilderUtils : MonoBehaviour
 
     public static bool MeetsBuilderVersion(int passedVersionNumber)
     {
-		int _mapBuilderVer = MapManager.GetMapProfileEdit("18").mapVersionNumber;
-
-		if(_mapBuilderVer >= passedVersionNumber)
+		if(MapManager.GetMapProfileEdit("18").mapVersionNumber >= passedVersionNumber)
 		{
 			return true;
 		}
@@ -78,9 +76,7 @@ public class BuilderUtils : MonoBehaviour
 
 		DateTime t0 = Convert.ToDateTime("9/28/2014 08:00:00 AM", CultureInfo.InvariantCulture);
 
-		long ms = (long)t1.Subtract(t0).TotalMilliseconds; 
-
-		return ms;
+		return (long)t1.Subtract(t0).TotalMilliseconds;
 	}
 
 }

@@ -148,11 +148,10 @@ public class MapWin : MonoBehaviour {
 		}
 		
 		
-		long tempSelectedMapID = selectedMapID;
-		if (edittableMapButtons.ContainsKey (tempSelectedMapID)) {
-			edittableMapButtons [tempSelectedMapID].GetComponent<ButtonProperties>().highlight.enabled = true;
+		if (edittableMapButtons.ContainsKey (selectedMapID)) {
+			edittableMapButtons [selectedMapID].GetComponent<ButtonProperties>().highlight.enabled = true;
 			// Remembered so the next call can unhighlight this button before highlighting another.
-			currentSelectedMapButton = tempSelectedMapID;
+			currentSelectedMapButton = selectedMapID;
 		}
 	}
 

@@ -94,7 +94,7 @@ public class NetworkVehicleManager : MonoBehaviour
 				DisabledAllVehicles();
 			}
 			
-			lastTime = Time.time + 1f;
+			lastTime = Time.time + updateFrequency;
 		}
 	}
 }

@@ -92,8 +92,7 @@ public class PlayManager : MonoBehaviour {
 				// Spawning is skipped while an in-game map window exists, so the menu stays open
 				// in that case.
 				if(InGameMapWin.instance == null){
-					GameObject globalPlayerHealth = GameObject.Find ("GlobalPlayerHealth");
-				    globalPlayerHealth.SendMessage("SpawnPlayer");
+					GameObject.Find ("GlobalPlayerHealth").SendMessage("SpawnPlayer");
 					GameManager.instance.showingFinalScoreboard = false;
 					GameManager.instance.deActivateMenu ();
 				}

@@ -99,7 +99,7 @@ public class ScoreboardManager : MonoBehaviour {
 	/// </summary>
 	public void UpdateScoreboard(ref List<PlayerProfile> passedTeamPlayersList,int teamID,int myTeamID)
 	{
-		long socreboardProfileButtonID = 0;
+		long scoreboardProfileButtonID = 0;
 		bool isAllyTeam = false;
 		if(teamID == myTeamID){
 			isAllyTeam=true;
@@ -109,7 +109,7 @@ public class ScoreboardManager : MonoBehaviour {
 		foreach (PlayerProfile player in passedTeamPlayersList) 
 		{
 			ScoreboardProfile tempScoreboardProfile = new ScoreboardProfile();
-			tempScoreboardProfile.buttonID = socreboardProfileButtonID;
+			tempScoreboardProfile.buttonID = scoreboardProfileButtonID;
 			tempScoreboardProfile.playerID = player.playerID;
 			tempScoreboardProfile.displayName = ColorUtils.ReplaceSimpleName(player.playerName);
 			tempScoreboardProfile.clanTag = player.playerClanTag;
@@ -133,12 +133,12 @@ public class ScoreboardManager : MonoBehaviour {
 			
 			if(isAllyTeam==true){
 				ScoreboardProfiles.instance.allyScoreboardProfilesByUserID.Add(player.playerID,tempScoreboardProfile);
-				ScoreboardProfiles.instance.allyScoreboardProfilesByButtonID.Add(socreboardProfileButtonID,tempScoreboardProfile);
+				ScoreboardProfiles.instance.allyScoreboardProfilesByButtonID.Add(scoreboardProfileButtonID,tempScoreboardProfile);
 			}else{
 				ScoreboardProfiles.instance.enemyScoreboardProfilesByUserID.Add(player.playerID,tempScoreboardProfile);
-				ScoreboardProfiles.instance.enemyScoreboardProfilesByButtonID.Add(socreboardProfileButtonID,tempScoreboardProfile);
+				ScoreboardProfiles.instance.enemyScoreboardProfilesByButtonID.Add(scoreboardProfileButtonID,tempScoreboardProfile);
 			}
-			socreboardProfileButtonID++;
+			scoreboardProfileButtonID++;
 		}
 		//get team player scoreboard names from team profile lists
 		if(isAllyTeam==true){

@@ -19,9 +19,9 @@ public static SelectedObjectIcons thisInstance;
 		// Prefers the Player tag and falls back to TemporaryPlayer. If neither exists, target
 		// stays null.
 		if(GameObject.FindWithTag("Player")!=null){
-			GameObject tmpTarget=GameObject.FindWithTag("Player");target=tmpTarget.transform;
+			target=GameObject.FindWithTag("Player").transform;
 		}else if(GameObject.FindWithTag("TemporaryPlayer")!=null){
-			GameObject tmpTarget=GameObject.FindWithTag("TemporaryPlayer");target=tmpTarget.transform;
+			target=GameObject.FindWithTag("TemporaryPlayer").transform;
 		}
 	
 	}

@@ -12,8 +12,8 @@ public class SimpleBullet : MonoBehaviour {
 	
 	void OnEnable () {
 		transformCache=transform;
-		// Fixed at 1 second from each enable, so a reused bullet restarts its timer.
-		totalTime=Time.time+1;
+		// Counts lifeTime from each enable, so a reused bullet restarts its timer.
+		totalTime=Time.time+lifeTime;
 
 	}
 

@@ -9,7 +9,7 @@ public class TriggerNear : MonoBehaviour {
 	private float				currentDistanceToSee=3f;
 	private	float				dist=999f;
 	public	float				updateFrequency			=	1;
-	private	float				_updateFrequency=1f;
+	private	float				updateInterval=1f;
 	private	float				lastTime						= -1;
 
 	private string 				methodToTrigger="TriggerNear";
@@ -17,18 +17,18 @@ public class TriggerNear : MonoBehaviour {
 	void Start () {
 		// updateFrequency counts checks per second: 2 gives a 0.5s interval, and 0 gives an
 		// infinite interval, so no check ever runs.
-		_updateFrequency=1/updateFrequency;
+		updateInterval=1/updateFrequency;
 		if(GameObject.FindWithTag("Player")!=null){
-			GameObject tmpTarget=GameObject.FindWithTag("Player");target=tmpTarget.transform;
+			target=GameObject.FindWithTag("Player").transform;
 		}else if(GameObject.FindWithTag("TemporaryPlayer")!=null){
-			GameObject tmpTarget=GameObject.FindWithTag("TemporaryPlayer");target=tmpTarget.transform;
+			target=GameObject.FindWithTag("TemporaryPlayer").transform;
 		}
 
 	}
 
 	void Update () {
 
-	if(Time.time>lastTime+_updateFrequency){
+	if(Time.time>lastTime+updateInterval){
 
 		currentDistanceToSee=distanceToTrigger;
 		// Prefers the current FPS player and falls back to the tagged target from Start, which is

@@ -129,19 +129,17 @@ public class VehicleManager : MonoBehaviour {
 				soldierFPSPlayer.SetActive(true);
 				currentFPSPlayer = soldierFPSPlayer;
 				currentFPSCamera = soldierFPSCamera;
-				GameObject tempWeaponManagerObj = GameObject.FindWithTag("WeaponManager");
 				// RequireReceiver logs an error if nothing under the tagged object handles
 				// SelectWeaponAtSpawn, and FindWithTag returns null if no object carries the tag.
-				tempWeaponManagerObj.BroadcastMessage("SelectWeaponAtSpawn", currentWeapon, SendMessageOptions.RequireReceiver );
+				GameObject.FindWithTag("WeaponManager").BroadcastMessage("SelectWeaponAtSpawn", currentWeapon, SendMessageOptions.RequireReceiver );
 				break;
 			case VehicleTypes.Helicopter:
 				helicopterFPSControls.SetActive(true);
 				helicopterFPSPlayer.SetActive(true);
 				currentFPSPlayer = helicopterFPSPlayer;
 				currentFPSCamera = helicopterFPSCamera;
-				GameObject tempWeaponManagerObj2 = GameObject.FindWithTag("WeaponManager");
 				// The helicopter always spawns with weapon 0, whatever currentWeapon holds.
-				tempWeaponManagerObj2.BroadcastMessage("SelectWeaponAtSpawn", 0, SendMessageOptions.RequireReceiver );
+				GameObject.FindWithTag("WeaponManager").BroadcastMessage("SelectWeaponAtSpawn", 0, SendMessageOptions.RequireReceiver );
 				break;
 			case VehicleTypes.EditorCamera:
 				editorCameraFPSControls.SetActive(true);
