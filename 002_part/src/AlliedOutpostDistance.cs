@@ -24,13 +24,11 @@ public class AlliedOutpostDistance : MonoBehaviour
       closestOutpostInstance = this.gameObject;
       if(GameObject.FindWithTag("Player") != null)
       {
-        GameObject targetGameObject = GameObject.FindWithTag("Player");
-        target = targetGameObject.transform;
+        target = GameObject.FindWithTag("Player").transform;
       }
       else if(GameObject.FindWithTag("TemporaryPlayer") != null)
       {
-        GameObject targetGameObject = GameObject.FindWithTag("TemporaryPlayer");
-        target = targetGameObject.transform;
+        target = GameObject.FindWithTag("TemporaryPlayer").transform;
       }
     }
 

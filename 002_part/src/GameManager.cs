@@ -3649,7 +3649,7 @@ public class GameManager : MonoBehaviour
 					pioCurrentLoginClient = client;
 					
 					isLoggedInAsGuest = true;
-					MenuManager.instance.CheckForGuest2();
+					MenuManager.instance.CheckForGuest();
 					
 		        	SetConnectionResults(ConnectionResultTypes.LoginConnectionSucessful);
 				},

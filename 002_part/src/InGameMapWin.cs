@@ -140,12 +140,10 @@ public class InGameMapWin : MonoBehaviour
 			edittableMapButtons[currentSelectedMapButton].GetComponent<ButtonProperties>().highlight.enabled = false;
 		}
 		
-		long newSelectedMapButton = selectedMapID;
-		
-		if (edittableMapButtons.ContainsKey(newSelectedMapButton))
+		if (edittableMapButtons.ContainsKey(selectedMapID))
 		{
-			edittableMapButtons[newSelectedMapButton].GetComponent<ButtonProperties>().highlight.enabled = true;
-			currentSelectedMapButton = newSelectedMapButton;
+			edittableMapButtons[selectedMapID].GetComponent<ButtonProperties>().highlight.enabled = true;
+			currentSelectedMapButton = selectedMapID;
 		}
 	}
 		

@@ -67,7 +67,7 @@ public class MenuManager : MonoBehaviour
 		ShowAccount(true);
 	}
 	
-	public void CheckForGuest2()
+	public void CheckForGuest()
 	{
 		// Either guest flag hides the coin store and purchase history buttons.
 		if (GameManager.isLoggedInAsGuest == true || GameManager.youAreAGuest == true)

@@ -135,7 +135,7 @@ public bool playerDead = true;
 
 public VehicleManager.VehicleTypes playerVehicleType = VehicleManager.VehicleTypes.Soldier;
 
-public long currentCharacter = 10L;
+public long currentCharacter = CharacterObjects.defaultCharacterID;
 
 public Color currentColor = Color.white;
 
